@@ -320,7 +320,7 @@ namespace ScanManage
                 workDirectory = dialog.SelectedPath;
                 string FullPath = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
                 string[] FullPathArray = PathUtils.SplitPath(FullPath);
-                string inipath = FullPathArray[0] + "\\yOption.ini";
+                string inipath = AppDomain.CurrentDomain.BaseDirectory + "\\yOption.ini";
                 // The chosen folder is written to yOption.ini next to the executable, so it is
                 // used again on the next start.
                 INIHelper.Write("settings", "filepath0", workDirectory, inipath);
@@ -1326,7 +1326,7 @@ namespace ScanManage
                 // The loop below then waits until the output file appears, and it has no time
                 // limit.
                 string BatPath = "clip.exe \"" + fileName + "\" \"" + filePath + "\"";
-                CmdComandUtil.Execute(FullPathArray[0], BatPath, 3000);
+                CmdComandUtil.Execute(AppDomain.CurrentDomain.BaseDirectory, BatPath, 3000);
 
                 do
                 {

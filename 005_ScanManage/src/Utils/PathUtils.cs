@@ -20,14 +20,14 @@ namespace ScanManage.Utils
             string[] result = new string[2];
             // With no backslash the index is -1, so the folder part is empty and the name is the
             // whole path; "C:\a\b.png" gives "C:\a\" and "b.png".
-            int index = path.LastIndexOf('\\');
+            int index = path.LastIndexOfAny(new char[] { '\\', '/' });
             result[0] = path.Substring(0, index + 1);
             result[1] = path.Substring(index + 1);
             return result;
         }
         public static string GetPathName(string path)
         {
-            int index = path.LastIndexOf('\\');
+            int index = path.LastIndexOfAny(new char[] { '\\', '/' });
                return   path.Substring(index+1); 
         }
 

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace ScanManage.Forms
+{
+    // Skeleton: issue 5 writes it.
+    public class BatchRotationDialog : Form
+    {
+        public BatchRotationDialog(List<string> paths) { throw new NotImplementedException("issue 5"); }
+    }
+}

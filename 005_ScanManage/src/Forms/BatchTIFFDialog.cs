@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace ScanManage.Forms
+{
+    // Skeleton: issue 5 writes it.
+    public class BatchTIFFDialog : Form
+    {
+        public BatchTIFFDialog(List<string> paths) { throw new NotImplementedException("issue 5"); }
+    }
+}
