@@ -99,7 +99,7 @@ namespace ScanManage.Utils
 
         private static byte Luminance(byte b, byte g, byte r)
         {
-            return Clamp(0.299 * r + 0.587 * g + 0.114 * b);
+            return (byte)((299 * r + 587 * g + 114 * b) / 1000);
         }
 
         /// <summary>
