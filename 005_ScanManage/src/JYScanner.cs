@@ -731,7 +731,7 @@ namespace ScanManage
             deleteItem.Click += new EventHandler(deleteItemClick);
             InsertItem.Click += new EventHandler(insertItem_Click);
             View.Click += new EventHandler(View_Click);
-            listViewMenu.Items.AddRange(new ToolStripItem[] { deleteItem, rePhotoItem, AttributeItem, InsertItem, View});
+            listViewMenu.Items.AddRange(new ToolStripItem[] { deleteItem, rePhotoItem, AttributeItem, InsertItem, CancelModifyItem, View});
         }
 
         /// <summary>

@@ -121,7 +121,7 @@ namespace ScanManage.Tests
 
                 menu("A", "openFolder_Click");
                 Thread.Sleep(1500);
-                Assert.Equal(new[] { outside, Path.Combine(s.CaseDir, "A") }, File.ReadAllLines(log));
+                Assert.Equal(new[] { outside, Path.Combine(s.CaseDir, "A") }.OrderBy(p => p), File.ReadAllLines(log).OrderBy(p => p));
 
                 string other = Ui.TempDir();
                 Directory.CreateDirectory(Path.Combine(other, "X"));

@@ -117,7 +117,16 @@ namespace ScanManage.Tests
                 {
                     if (answer != null)
                     {
-                        answer(current);
+                        try
+                        {
+                            answer(current);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A wrong answer fails the test instead of leaving the window open.
+                            Messages.Add("answer failed on " + current.Text + ": " + ex.Message);
+                            current.DialogResult = DialogResult.Cancel;
+                        }
                     }
                     else
                     {
@@ -172,14 +181,15 @@ namespace ScanManage.Tests
             throw new MissingFieldException(obj.GetType().Name, name);
         }
 
+        /// <summary>Sets the field of the object, or the static field when obj is a Type.</summary>
         public static void SetField(object obj, string name, object value)
         {
-            for (Type t = obj.GetType(); t != null; t = t.BaseType)
+            for (Type t = obj as Type ?? obj.GetType(); t != null; t = t.BaseType)
             {
                 FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
                 if (f != null)
                 {
-                    f.SetValue(obj, value);
+                    f.SetValue(obj is Type ? null : obj, value);
                     return;
                 }
             }

@@ -186,7 +186,7 @@ namespace ScanManage.Utils
 
         /// <summary>
         /// Cuts the given fractions of the width and height off the left, top, right and bottom
-        /// edges and writes the rest to outPath in the input's format. A missing input writes
+        /// edges and writes the rest to outPath in the format of its extension. A missing input writes
         /// nothing and returns false.
         /// </summary>
         public static bool ImgCuttingEdge(string inPath, float left, float top, float right, float bottom, string outPath)
@@ -202,24 +202,30 @@ namespace ScanManage.Utils
                 Rectangle rect = new Rectangle(x, y, bmp.Width - x - (int)(bmp.Width * right), bmp.Height - y - (int)(bmp.Height * bottom));
                 using (Bitmap cut = bmp.Clone(rect, bmp.PixelFormat))
                 {
-                    ImageFormat format = ImageFormat.Jpeg;
-                    string suffix = Path.GetExtension(outPath).ToUpper();
-                    if (suffix == ".PNG")
-                    {
-                        format = ImageFormat.Png;
-                    }
-                    else if (suffix == ".BMP")
-                    {
-                        format = ImageFormat.Bmp;
-                    }
-                    else if (suffix == ".TIF" || suffix == ".TIFF")
-                    {
-                        format = ImageFormat.Tiff;
-                    }
-                    cut.Save(outPath, format);
+                    cut.Save(outPath, GetFormat(outPath));
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// The format a file of this name is written in: PNG, BMP and TIF by their extension,
+        /// JPEG otherwise.
+        /// </summary>
+        public static ImageFormat GetFormat(string path)
+        {
+            switch (Path.GetExtension(path).ToUpper())
+            {
+                case ".PNG":
+                    return ImageFormat.Png;
+                case ".BMP":
+                    return ImageFormat.Bmp;
+                case ".TIF":
+                case ".TIFF":
+                    return ImageFormat.Tiff;
+                default:
+                    return ImageFormat.Jpeg;
+            }
         }
     }
 }
