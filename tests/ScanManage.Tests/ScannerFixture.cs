@@ -14,6 +14,14 @@ namespace ScanManage.Tests
         public readonly string CaseDir;
         public JYScanner Form;
 
+        static Scanner()
+        {
+            // The program's folder ends with a separator when the program runs, as the code's
+            // joins expect; the test runner's domain has none.
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+        }
+
         public Scanner()
         {
             Ui.Reset();
