@@ -554,7 +554,7 @@ namespace ScanManage
 		/// </summary>
 		private Bitmap BitmapConvert(string path)
 		{
-			Bitmap bitmap = (Bitmap)Image.FromFile(path);
+			Bitmap bitmap = BitmapUtils.GetGraphicsBmp(path);
 			Bitmap bitmap2 = new Bitmap(ListViewImageSize.Width, ListViewImageSize.Height);
 			int num = 0;
 			int width;
@@ -838,8 +838,8 @@ namespace ScanManage
 			string currentDirectory = Environment.CurrentDirectory;
 			DateTime now = DateTime.Now;
 			string str = now.ToString("yyyyMMdd_HHmmss");
-			string text = currentDirectory + "temp.jpg";
-			string text2 = currentDirectory + str + ".docx";
+			string text = currentDirectory + "\\" + str + ".jpg";
+			string text2 = currentDirectory + "\\" + str + ".docx";
 			if (this.axDoccameraOcx.bSaveGray(currentDirectory, str) && this.axDoccameraOcx.bOCRImage(text, 0, 2, text2))
 			{
 				FileHandle.MYShellExecute(text2);

@@ -2049,11 +2049,15 @@ namespace ScanManage
                 {
                     Process p = new Process();
 
-                    ProcessStartInfo PInfo = new ProcessStartInfo(file, args);
+                    // Mono reads the arguments as a shell does: a doubled backslash arrives as one.
+                    ProcessStartInfo PInfo = new ProcessStartInfo(file, args == null ? null : args.Replace("\\", "\\\\"));
                     PInfo.WindowStyle = style;
                     PInfo.WorkingDirectory = @workdirectory;
                     p.StartInfo = PInfo;
                     p.StartInfo.UseShellExecute = true;
+                    // The window hides while the started program runs and comes back when it ends.
+                    p.EnableRaisingEvents = true;
+                    p.Exited += (sender, e) => BeginInvoke(new Action(() => JYScanner_KeyDown(this, null)));
 
                     p.Start();
                     p.WaitForInputIdle();
