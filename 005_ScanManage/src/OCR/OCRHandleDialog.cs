@@ -160,6 +160,31 @@ namespace ScanManage.OCR
             return true;
         }
         #endregion
+        /// <summary>
+        /// Recognizes the pages of listInFile in languageFormat and exports them to outputFileName
+        /// as OcrOutPutType; the engine reports progress through the two handlers below.
+        /// </summary>
+        private void processImage()
+        {
+            setupFREngine();
+            FRDocument document = EngineLoader.Engine.CreateFRDocument();
+            try
+            {
+                document.RecognitionOnProgress += document_RecognitionOnProgress;
+                document.ExportOnProgress += document_ExportOnProgress;
+                foreach (string path in listInFile)
+                {
+                    document.AddImageFile(path);
+                }
+                document.Recognize(languageFormat);
+                document.Export(outputFileName, OcrOutPutType);
+            }
+            finally
+            {
+                document.Close();
+            }
+        }
+
         private void OCRHandleDialog_Activated(object sender, System.EventArgs e)
         {
             // Activated fires again whenever the form regains focus, including right after the
