@@ -994,7 +994,7 @@ namespace ScanManage
         {
             // On ClickFile, a binding item reloads this panel; any other selection removes the
             // "装订浏览" tab.
-            if (modelType == ScanManage.Model.ModelType.ClickFile)
+            if (modelType == ScanManage.Model.ModelType.ScanItemImage)
             {
                 if (this.scanTreeModel.CurrentScanItem != null
                     && this.scanTreeModel.CurrentScanItem.FType == ScanManage.Model.ScanItem.FileType.Binding)

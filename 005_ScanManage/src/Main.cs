@@ -43,6 +43,12 @@ namespace ScanManage
 			imageLibPanel = new ImageLibraryPanel(scanTreeModel, tabDataModel);
 			imageLibPanel.Dock = DockStyle.Fill;
 			imageLibTab.Controls.Add(imageLibPanel);
+			imageLibPanel.btnImageCapture.Click += btnImageCapture_Click;
+			imageLibPanel.btnDel.Click += btnDel_Click;
+			imageLibPanel.btnExport.Click += btnExport_Click;
+			imageLibPanel.btnPdf.Click += btnPdf_Click;
+			imageLibPanel.btnBinding.Click += btnBinding_Click;
+			imageLibPanel.btnUnBinding.Click += btnUnBinding_Click;
 			mainTabCtrl.SelectImageList.Add(ScanManage.Properties.Resources.TAB_IMG_LIB_S);
 			mainTabCtrl.UnselectImageList.Add(ScanManage.Properties.Resources.TAB_IMG_LIB);
 
@@ -178,7 +184,7 @@ namespace ScanManage
 		/// </summary>
 		public void update(ModelType modelType)
 		{
-			if (modelType == ModelType.TabDataType)
+			if (modelType == ModelType.TabData)
 			{
 				IList<TabData> dataList = tabDataModel.TabDataList;
 				foreach (TabData tabData in dataList)
@@ -325,7 +331,7 @@ namespace ScanManage
 				}
 
 			}
-			else if (modelType == ModelType.ScanTreeType && scanTreeModel.IsDisplayRecycle)
+			else if (modelType == ModelType.ScanTree && scanTreeModel.IsDisplayRecycle)
 			{
 				// Tree changes are handled only while the recycle view is requested, and the view
 				// then switches to the library tab to show it.

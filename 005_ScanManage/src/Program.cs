@@ -20,7 +20,7 @@ namespace ScanManage
             Application.SetCompatibleTextRenderingDefault(false);
             if (!SingleInstance.HandleRunningInstance())
             {
-                Application.Run(new JYScanner());
+                Application.Run(HWND != 0 ? (Form)new Main() : new JYScanner());
             }
         }
     }

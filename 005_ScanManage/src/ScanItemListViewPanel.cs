@@ -383,7 +383,7 @@ namespace ScanManage
 
         public void update(ModelType modelType)
         {
-            if (modelType == ModelType.CurrentTreeSelectModel)
+            if (modelType == ModelType.ScanItemList)
             {
                 // The list is removed and rebuilt from the newly selected directory each time the
                 // tree selection changes.

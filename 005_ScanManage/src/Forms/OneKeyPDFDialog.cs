@@ -21,6 +21,12 @@ namespace ScanManage.Forms
 
         protected override void Write(string fileName)
         {
+            WritePdf(paths, fileName);
+        }
+
+        /// <summary>Writes one PDF with a page for each image, in order.</summary>
+        public static void WritePdf(List<string> paths, string fileName)
+        {
             using (PdfDocument document = new PdfDocument())
             {
                 foreach (string path in paths)

@@ -52,7 +52,7 @@ namespace ScanManage.Model
                 currentTabData = tabData;
             }
 
-            notiryAll(ModelType.TAB_DATA);
+            notiryAll(ModelType.TabData);
         }
 
         public void RemoveTabData(TabData tabData)
@@ -65,7 +65,7 @@ namespace ScanManage.Model
                     currentTabData = null;
                 }
 
-                notiryAll(ModelType.TAB_DATA);
+                notiryAll(ModelType.TabData);
             }
         }
 
@@ -92,7 +92,7 @@ namespace ScanManage.Model
                     currentTabData = null;
                 }
 
-                notiryAll(ModelType.TAB_DATA);
+                notiryAll(ModelType.TabData);
             }
         }
 
@@ -111,7 +111,7 @@ namespace ScanManage.Model
         public void UpdateCurrentTabData(TabData tabData)
         {
             currentTabData = tabData;
-            notiryAll(ModelType.TAB_DATA);
+            notiryAll(ModelType.TabData);
         }
 
         public TabData CurrentTabData
