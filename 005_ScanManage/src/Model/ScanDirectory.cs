@@ -27,7 +27,11 @@ namespace ScanManage.Model
             {
                 return;
             }
-            List<string> files = new List<string>(Directory.GetFiles(FullPath));
+            List<string> files = new List<string>();
+            foreach (FileInfo info in new DirectoryInfo(FullPath).GetFiles())
+            {
+                files.Add(info.FullName);
+            }
             files.Sort();
             foreach (string file in files)
             {

@@ -21,8 +21,8 @@ namespace ScanManage.Model
 
         public ScanTreeModel(string path)
         {
-            RootPath = path;
-            currentSelected = new ScanDirectory(path);
+            RootPath = new DirectoryInfo(path).FullName;
+            currentSelected = new ScanDirectory(RootPath);
         }
 
         /// <summary>The case folder.</summary>

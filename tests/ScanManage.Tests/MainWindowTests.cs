@@ -1,0 +1,229 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ScanManage.Utils;
+using Xunit;
+
+namespace ScanManage.Tests
+{
+    /// <summary>The tabbed window and its image library (issue 9), and its preview and capture tabs (issue 11).</summary>
+    public class MainWindowTests
+    {
+        private class Window : IDisposable
+        {
+            public readonly Scanner Scanner = new Scanner();
+            public Main Form;
+            public string Cases;
+
+            public Window(params string[] files)
+            {
+                Cases = Path.Combine(Scanner.CaseDir, "案卷");
+                Directory.CreateDirectory(Path.Combine(Cases, "卷一"));
+                Directory.CreateDirectory(Path.Combine(Cases, "卷二"));
+                foreach (string f in files)
+                {
+                    Ui.MakeImage(Path.Combine(Cases, "卷一", f), 200, 150, Color.Red);
+                }
+                Ui.Run(() =>
+                {
+                    Form = new Main();
+                    Form.Show();
+                    Form.AutoSize = false;
+                    Form.Size = new Size(1000, 700);
+                });
+            }
+
+            public ImageLibraryPanel Library { get { return Ui.Run(() => (ImageLibraryPanel)Ui.Field(Form, "imageLibPanel")); } }
+            public ListView Items { get { return Ui.Run(() => (ListView)Ui.Field(Ui.Field(Library, "itemPanel"), "listView")); } }
+            public TabControl Tabs { get { return Ui.Run(() => (TabControl)Ui.Field(Form, "mainTabCtrl")); } }
+
+            public string[] TabTitles()
+            {
+                return Ui.Run(() => Tabs.TabPages.Cast<TabPage>().Select(t => t.Text).ToArray());
+            }
+
+            public void Select(string folder)
+            {
+                Ui.Run(() =>
+                {
+                    TreeView tree = (TreeView)Ui.Field(Library, "treeView");
+                    tree.SelectedNode = Scanner.FindText(tree.Nodes, folder);
+                });
+            }
+
+            /// <summary>Selects the list item and runs the item menu's handler.</summary>
+            public void Menu(string item, string handler)
+            {
+                Ui.Run(() =>
+                {
+                    foreach (ListViewItem i in Items.Items)
+                    {
+                        i.Selected = i.Text == item;
+                    }
+                    Ui.Call(Ui.Field(Library, "itemPanel"), handler, null, EventArgs.Empty);
+                });
+            }
+
+            public void Check(params string[] items)
+            {
+                Ui.Run(() =>
+                {
+                    foreach (ListViewItem i in Items.Items)
+                    {
+                        i.Checked = items.Contains(i.Text);
+                    }
+                });
+            }
+
+            public void DoubleClick(string item)
+            {
+                Thread.Sleep(200);
+                Ui.Run(() =>
+                {
+                    ListViewItem i = Items.Items.Cast<ListViewItem>().First(x => x.Text == item);
+                    Rectangle b = i.Bounds;
+                    Ui.Call(Ui.Field(Library, "itemPanel"), "listView_MouseDoubleClick", Items, new MouseEventArgs(MouseButtons.Left, 2, b.X + b.Width / 2, b.Y + b.Height / 2, 0));
+                });
+            }
+
+            public void Toolbar(string button)
+            {
+                Ui.Run(() => ((ToolStripButton)Ui.Field(Library, button)).PerformClick());
+            }
+
+            public void Dispose()
+            {
+                Ui.Run(() => Form.Dispose());
+                Scanner.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AHandleArgumentStartsTheTabbedWindowOnItsLibrary()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            using (Process main = Process.Start(new ProcessStartInfo(Path.Combine(bin, "ScanManage"), "ScanManage.exe 12345") { WorkingDirectory = bin, UseShellExecute = false }))
+            {
+                string windows = "";
+                for (int i = 0; i < 60 && !windows.Contains("图片库"); i++)
+                {
+                    Thread.Sleep(250);
+                    Process tree = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
+                    windows = tree.StandardOutput.ReadToEnd();
+                    tree.WaitForExit();
+                }
+                main.Kill();
+                Assert.Contains("\"影像采集系统\"", windows);
+                Assert.Contains("\"图片库\"", windows);
+            }
+        }
+
+        [Fact]
+        public void SelectingAFolderListsItsItemsAndTheItemMenuActsOnThem()
+        {
+            using (Window w = new Window("a.jpg", "b.jpg", "c.jpg", "d.jpg"))
+            {
+                w.Select("卷一");
+                Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg", "d.jpg" }, Ui.Run(() => w.Items.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
+                string one = Path.Combine(w.Cases, "卷一");
+                string two = Path.Combine(w.Cases, "卷二");
+
+                Ui.Answer(Ui.Choose(two));
+                w.Menu("a.jpg", "moveItemClick");
+                Assert.True(File.Exists(Path.Combine(two, "a.jpg")));
+                Assert.Equal(3, Ui.Run(() => w.Items.Items.Count));
+
+                Ui.Answer(Ui.Choose(two));
+                w.Menu("b.jpg", "copyItemClick");
+                Assert.True(File.Exists(Path.Combine(two, "b.jpg")) && File.Exists(Path.Combine(one, "b.jpg")));
+
+                Func<string, string, bool> rename = (item, label) => Ui.Run(() =>
+                {
+                    ListViewItem i = w.Items.Items.Cast<ListViewItem>().First(x => x.Text == item);
+                    LabelEditEventArgs args = new LabelEditEventArgs(i.Index, label);
+                    Ui.Call(Ui.Field(w.Library, "itemPanel"), "listView_AfterLabelEdit", w.Items, args);
+                    return args.CancelEdit;
+                });
+                Assert.True(rename("b.jpg", ""));
+                Assert.True(rename("b.jpg", "c.jpg"));
+                Assert.False(rename("b.jpg", "e.jpg"));
+                Assert.True(File.Exists(Path.Combine(one, "e.jpg")));
+                Assert.Equal(new[] { "复制成功", "名称不能空", "名称已经存在" }, Ui.Messages);
+
+                w.Menu("c.jpg", "delItemClick");
+                Assert.False(File.Exists(Path.Combine(one, "c.jpg")));
+                Assert.True(File.Exists(Path.Combine(PathUtils.GetRecyclePath(), "c.jpg")));
+
+                w.Menu("d.jpg", "pdfItemClick");
+                Assert.True(File.Exists(Path.Combine(one, "d.pdf")));
+
+                w.Menu("d.jpg", "checkAllItemClick");
+                Assert.Equal(3, Ui.Run(() => w.Items.CheckedItems.Count));
+                w.Menu("d.jpg", "nocheckAllItemClick");
+                Assert.Equal(0, Ui.Run(() => w.Items.CheckedItems.Count));
+            }
+        }
+
+        [Fact]
+        public void ToolbarDeletesExportsAndMakesPdfsOfTheCheckedItemsAndShowsTheRecycleBin()
+        {
+            using (Window w = new Window("a.jpg", "b.jpg", "c.jpg"))
+            {
+                w.Select("卷一");
+                w.Toolbar("btnDel");
+                Assert.Equal("请选择要删除的项目", Ui.Messages.Last());
+
+                string outside = Ui.TempDir();
+                w.Check("a.jpg", "b.jpg");
+                Ui.Answer(Ui.Choose(outside));
+                w.Toolbar("btnExport");
+                Assert.Equal(new[] { "a.jpg", "b.jpg" }, Directory.GetFiles(outside).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+                w.Toolbar("btnPdf");
+                Assert.True(File.Exists(Path.Combine(w.Cases, "卷一", "a.pdf")) && File.Exists(Path.Combine(w.Cases, "卷一", "b.pdf")));
+                w.Check("c.jpg");
+                w.Toolbar("btnDel");
+                Assert.False(File.Exists(Path.Combine(w.Cases, "卷一", "c.jpg")));
+                Assert.Equal(new[] { "导出成功", "生成PDF成功", "删除成功" }, Ui.Messages.Skip(1).ToArray());
+
+                w.Toolbar("btnRecycle");
+                ListView recycle = Ui.Run(() => (ListView)((Panel)Ui.Field(w.Library, "contentPanel")).Controls[0]);
+                Assert.Contains("c.jpg", Ui.Run(() => recycle.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
+            }
+        }
+
+        [Fact]
+        public void DoubleClickedImagesShowInOnePreviewTabAndTheCaptureTabShootsIntoTheFolder()
+        {
+            using (Window w = new Window("a.jpg", "b.jpg"))
+            {
+                w.Select("卷一");
+                w.DoubleClick("a.jpg");
+                Assert.Equal(new[] { "图片库", "图片预览" }, w.TabTitles());
+                ImageViewerPanel viewer = Ui.Run(() => (ImageViewerPanel)w.Tabs.TabPages[1].Controls[0]);
+                Assert.Equal("a.jpg", Ui.Run(() => ((Label)Ui.Field(viewer, "lblName")).Text));
+                w.DoubleClick("b.jpg");
+                Assert.Equal(new[] { "图片库", "图片预览" }, w.TabTitles());
+                Assert.Equal("b.jpg", Ui.Run(() => ((Label)Ui.Field(viewer, "lblName")).Text));
+
+                w.Toolbar("btnImageCapture");
+                Assert.Equal(new[] { "图片库", "图片预览", "图像采集" }, w.TabTitles());
+                ImageCaptureDialog capture = Ui.Run(() => (ImageCaptureDialog)w.Tabs.TabPages[2].Controls[0].Controls[0]);
+                Ui.Run(() => Ui.Call(capture, "btnShot_Click", null, EventArgs.Empty));
+                for (int i = 0; i < 30 && Ui.Run(() => w.Items.Items.Count) < 3; i++)
+                {
+                    Thread.Sleep(100);
+                    Ui.Run(() => Application.DoEvents());
+                }
+                Assert.True(File.Exists(Path.Combine(w.Cases, "卷一", "IMG_0001.jpg")));
+                Assert.Contains("IMG_0001.jpg", Ui.Run(() => w.Items.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
+
+                Ui.Run(() => Ui.Call(w.Form, "mainTabCtrl_RemoveTab", null, new Doccamera.Forms.RemoveTabEventArgs("图像采集", "")));
+                Assert.Equal(new[] { "图片库", "图片预览" }, w.TabTitles());
+            }
+        }
+    }
+}
