@@ -90,6 +90,20 @@ namespace ScanManage
             scanTreeModel.IsDisplayRecycle = true;
         }
 
+        /// <summary>OCR: opens the recognition tab for the image opened last.</summary>
+        private void btnOcr_Click(object sender, EventArgs e)
+        {
+            ScanItem item = scanTreeModel.CurrentScanItem;
+            if (item != null && item.FType == ScanItem.FileType.Img)
+            {
+                TabData tabData = new TabData();
+                tabData.Title = "OCR";
+                tabData.Type = "OCRProcessPanel_ocr";
+                tabData.Data = item.FullPath;
+                tabDataModel.AddTabData(tabData);
+            }
+        }
+
         private TreeView treeView;
         private Panel contentPanel;
         private SplitContainer splitContainer;
@@ -101,6 +115,7 @@ namespace ScanManage
         public ToolStripButton btnBinding;
         public ToolStripButton btnUnBinding;
         private ToolStripButton btnRecycle;
+        private ToolStripButton btnOcr;
 
         private void InitializeComponent()
         {
@@ -112,6 +127,7 @@ namespace ScanManage
             this.btnBinding = new System.Windows.Forms.ToolStripButton();
             this.btnUnBinding = new System.Windows.Forms.ToolStripButton();
             this.btnRecycle = new System.Windows.Forms.ToolStripButton();
+            this.btnOcr = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.treeView = new System.Windows.Forms.TreeView();
             this.contentPanel = new System.Windows.Forms.Panel();
@@ -124,7 +140,7 @@ namespace ScanManage
             // toolStrip
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.btnImageCapture, this.btnDel, this.btnExport, this.btnPdf, this.btnBinding, this.btnUnBinding, this.btnRecycle});
+            this.btnImageCapture, this.btnDel, this.btnExport, this.btnPdf, this.btnBinding, this.btnUnBinding, this.btnRecycle, this.btnOcr});
             this.toolStrip.Name = "toolStrip";
             // 
             // btnImageCapture
@@ -169,6 +185,13 @@ namespace ScanManage
             this.btnRecycle.Name = "btnRecycle";
             this.btnRecycle.Text = "回收站";
             this.btnRecycle.Click += new System.EventHandler(this.btnRecycle_Click);
+            // 
+            // btnOcr
+            // 
+            this.btnOcr.Image = ScanManage.Properties.Resources.TOOL_OCR;
+            this.btnOcr.Name = "btnOcr";
+            this.btnOcr.Text = "OCR";
+            this.btnOcr.Click += new System.EventHandler(this.btnOcr_Click);
             // 
             // splitContainer
             // 

@@ -405,8 +405,9 @@ namespace ScanManage
 
         private void panelPicture_ClientSizeChanged(object sender, EventArgs e)
         {
-            // Skips tiny or zero sizes seen while minimizing or during layout.
-            if (panelPicture.Width > 10 && panelPicture.Height > 10)
+            // Skips tiny or zero sizes seen while minimizing or during layout. Mono lays the panel
+            // out inside InitializeComponent, before the constructor has loaded the image.
+            if (panelPicture.Width > 10 && panelPicture.Height > 10 && image != null)
             {
                 DoScreenSize();
             }

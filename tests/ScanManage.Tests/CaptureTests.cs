@@ -88,6 +88,7 @@ namespace ScanManage.Tests
         /// <summary>The capture window as Doccamera.exe opens it for mode 1 in the folder.</summary>
         private static ImageCaptureDialog Open(string folder)
         {
+            Scanner.Prepare();
             return Ui.Run(() =>
             {
                 ImageCaptureDialog dialog = new ImageCaptureDialog();

@@ -225,5 +225,76 @@ namespace ScanManage.Tests
                 Assert.Equal(new[] { "图片库", "图片预览" }, w.TabTitles());
             }
         }
-    }
+    
+        private static OCRProcessPanel OcrTab(Window w)
+        {
+            return Ui.Run(() => (OCRProcessPanel)w.Tabs.TabPages.Cast<TabPage>().Last(t => t.Text == "OCR").Controls[0]);
+        }
+
+        [Fact]
+        public void OcrTabRecognizesTheOpenedImageOrARegionAndKeepsTheText()
+        {
+            using (Window w = new Window())
+            {
+                Ui.SetField(typeof(ScanManage.Model.OcrContentConst), "instance", null);
+                OcrTests.Page(Path.Combine(w.Cases, "卷一", "page.jpg"), "HELLO WORLD");
+                w.Select("卷一");
+                w.DoubleClick("page.jpg");
+                w.Toolbar("btnOcr");
+                OCRProcessPanel panel = OcrTab(w);
+                TextBox text = Ui.Run(() => (TextBox)Ui.Field(panel, "textBox"));
+                Ui.Run(() => Ui.Call(panel, "btnOCR_Click", null, EventArgs.Empty));
+                Assert.Contains("HELLO WORLD", Ui.Run(() => text.Text));
+                Ui.Run(() => Ui.Call(panel, "btnSave_Click", null, EventArgs.Empty));
+                Assert.Equal("保存成功", Ui.Messages.Last());
+                Assert.Contains("HELLO WORLD", File.ReadAllText(Path.Combine(w.Scanner.CaseDir, "ocrContent.xml")));
+
+                Ui.Run(() =>
+                {
+                    Ui.Call(panel, "btnPartOcr_Click_1", null, EventArgs.Empty);
+                    Doccamera.Forms.ClipTransPanel clip = ((Panel)Ui.Field(panel, "panelPicture")).Controls.OfType<Doccamera.Forms.ClipTransPanel>().First();
+                    Size size = clip.Size;
+                    Ui.Call(clip, "ClipTransPanel_MouseDown", clip, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    Ui.Call(clip, "ClipTransPanel_MouseMove", clip, new MouseEventArgs(MouseButtons.Left, 0, size.Width * 45 / 100, size.Height - 1, 0));
+                    Ui.Call(clip, "ClipTransPanel_MouseUp", clip, new MouseEventArgs(MouseButtons.Left, 1, size.Width * 45 / 100, size.Height - 1, 0));
+                    Ui.Call(clip, "btnOK_Click", null, EventArgs.Empty);
+                });
+                Assert.Contains("HELLO", Ui.Run(() => text.Text));
+                Assert.DoesNotContain("WORLD", Ui.Run(() => text.Text));
+            }
+        }
+
+        [Fact]
+        public void OcrLibraryPagesThroughTheContentOpensItAndDeletesIt()
+        {
+            using (Window w = new Window())
+            {
+                Ui.SetField(typeof(ScanManage.Model.OcrContentConst), "instance", null);
+                for (int i = 0; i < 12; i++)
+                {
+                    string image = Ui.MakeImage(Path.Combine(w.Cases, "卷一", "p" + i + ".jpg"), 40, 30, Color.White);
+                    ScanManage.Model.OcrContentConst.Instance.AddOcrContent(new ScanManage.Model.OcrContent { Content = "text " + i, FilePath = image + ".txt", ImagePath = image, OperateTime = DateTime.Now });
+                }
+                w.Select("OCR库");
+                OCRListPanel list = Ui.Run(() => (OCRListPanel)((Panel)Ui.Field(w.Library, "contentPanel")).Controls[0]);
+                ListView view = Ui.Run(() => (ListView)Ui.Field(list, "lvOCR"));
+                Assert.Equal(10, Ui.Run(() => view.Items.Count));
+                Ui.Run(() => Ui.Call(list, "btnNext_Click", null, EventArgs.Empty));
+                Assert.Equal(2, Ui.Run(() => view.Items.Count));
+
+                Action<int> click = column => Ui.Run(() =>
+                {
+                    Rectangle cell = view.Items[0].SubItems[column].Bounds;
+                    Ui.Call(view, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+                });
+                string first = Ui.Run(() => view.Items[0].Name);
+                click(3);
+                Assert.Contains("OCR", w.TabTitles());
+                Assert.Equal(first, ScanManage.Model.OcrContentConst.Instance.CurrentOcrCont.ImagePath);
+                click(4);
+                Assert.Null(ScanManage.Model.OcrContentConst.Instance.GetOcrContent(first));
+                Assert.Equal(10, Ui.Run(() => view.Items.Count));
+            }
+        }
+}
 }

@@ -12,7 +12,7 @@ namespace ScanManage.Tests
     public class OcrTests
     {
         /// <summary>A page with one line of printed text.</summary>
-        private static void Page(string path, string text)
+        internal static void Page(string path, string text)
         {
             using (Bitmap bmp = new Bitmap(900, 250))
             using (Graphics g = Graphics.FromImage(bmp))

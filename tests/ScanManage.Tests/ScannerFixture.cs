@@ -20,6 +20,13 @@ namespace ScanManage.Tests
             // joins expect; the test runner's domain has none.
             AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
             setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+            // The stand-ins beside the program are found on PATH, as the start command puts them.
+            Environment.SetEnvironmentVariable("PATH", AppDomain.CurrentDomain.BaseDirectory + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        /// <summary>Sets the program's folder and PATH up, once.</summary>
+        public static void Prepare()
+        {
         }
 
         public Scanner()
@@ -27,11 +34,6 @@ namespace ScanManage.Tests
             Ui.Reset();
             CaseDir = Ui.TempDir();
             File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "yOption.ini"), "[settings]\nfilepath0=" + CaseDir + "\n");
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(bin))
-            {
-                Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
-            }
         }
 
         /// <summary>A case folder with the given pictures, each a 200 x 150 image.</summary>
