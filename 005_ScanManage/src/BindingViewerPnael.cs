@@ -425,8 +425,9 @@ namespace ScanManage
         private void pnPicture_ClientSizeChanged(object sender, EventArgs e)
         {
             // The page is refitted only while the panel is over 100 px in both directions. Smaller
-            // sizes keep the current zoom and position.
-            if (this.pnPicture.Width > 100 && this.pnPicture.Height > 100)
+            // sizes keep the current zoom and position. Mono lays the panel out inside
+            // InitializeComponent, before init has loaded the page.
+            if (this.pnPicture.Width > 100 && this.pnPicture.Height > 100 && this.bitmap != null)
             {
                 this.DoScreenSize();
             }

@@ -287,7 +287,12 @@ namespace ScanManage
             this.btnRight.Left = (this.panelRight.Width - this.btnRight.Width) / 2;
             this.btnRight.Top = (this.panelLeft.Height - this.btnRight.Height) / 2;
 
-            this.DoScreenSize();
+            // Mono lays the form out inside InitializeComponent, before the constructor has set
+            // the bitmap.
+            if (this.bitmap != null)
+            {
+                this.DoScreenSize();
+            }
         }
 
         private void DoScreenSize()

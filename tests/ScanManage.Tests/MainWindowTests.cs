@@ -296,5 +296,118 @@ namespace ScanManage.Tests
                 Assert.Equal(10, Ui.Run(() => view.Items.Count));
             }
         }
+
+        private static void Bind(Window w, params string[] pages)
+        {
+            Ui.SetField(typeof(ScanManage.Model.BindConst), "instance", null);
+            w.Select("卷一");
+            w.Check(pages);
+            w.Toolbar("btnBinding");
+        }
+
+        [Fact]
+        public void BindingJoinsTheCheckedImagesIntoOneItemAndUnbindingUndoesIt()
+        {
+            using (Window w = new Window("a.jpg", "b.jpg", "c.jpg"))
+            {
+                Bind(w);
+                Bind(w, "a.jpg", "b.jpg");
+                Assert.Contains("装订1", Ui.Run(() => w.Items.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
+                Assert.Contains("装订1", File.ReadAllText(Path.Combine(w.Scanner.CaseDir, "bindings.xml")));
+                w.Check();
+                w.Toolbar("btnUnBinding");
+                w.Check("c.jpg");
+                w.Toolbar("btnUnBinding");
+                w.Check("装订1");
+                w.Toolbar("btnUnBinding");
+                Assert.DoesNotContain("装订1", Ui.Run(() => w.Items.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
+                Assert.Equal(new[] { "装订失败", "装订成功", "请选择要解订的项目", "未选择装订项目", "解订成功" }, Ui.Messages);
+            }
+        }
+
+        [Fact]
+        public void BindingViewerPagesZoomsDeletesAndExportsThePages()
+        {
+            using (Window w = new Window("a.jpg", "b.jpg", "c.jpg"))
+            {
+                Bind(w, "a.jpg", "b.jpg", "c.jpg");
+                w.DoubleClick("装订1");
+                Assert.Contains("装订浏览", w.TabTitles());
+                BindingViewerPnael viewer = Ui.Run(() => (BindingViewerPnael)w.Tabs.TabPages.Cast<TabPage>().First(t => t.Text == "装订浏览").Controls[0]);
+                Action<string> click = handler => Ui.Run(() => Ui.Call(viewer, handler, null, EventArgs.Empty));
+                click("btnDown_Click");
+                click("btnDown_Click");
+                Assert.Equal(2, Ui.Run(() => (int)Ui.Field(viewer, "currentIndex")));
+                click("btnUp_Click");
+                Assert.Equal(1, Ui.Run(() => (int)Ui.Field(viewer, "currentIndex")));
+                PictureBox box = Ui.Run(() => (PictureBox)Ui.Field(viewer, "pictureBox"));
+                click("btnRealSize_Click");
+                Assert.Equal(new Size(200, 150), Ui.Run(() => box.Size));
+                click("btnZoomin_Click");
+                Assert.True(Ui.Run(() => box.Width) > 200);
+                click("btnZoomout_Click");
+                click("btnScreenSize_Click");
+                click("btnScreenWidthSize_Click");
+                Ui.Answer(Ui.Result(DialogResult.Cancel));
+                click("btnFullScreen_Click");
+
+                string outside = Ui.TempDir();
+                Ui.Answer(Ui.Choose(outside));
+                click("btnExport_Click");
+                Assert.True(File.Exists(Path.Combine(outside, "b.jpg")));
+                click("btnDel_Click");
+                Assert.Equal(2, ScanManage.Model.BindConst.Instance.GetBinding(Path.Combine(w.Cases, "卷一", "装订1")).BindingItems.Count);
+                Assert.Equal(new[] { "装订成功", "导出成功", "删除成功" }, Ui.Messages.Where(m => m != "提示").ToArray());
+
+                click("btnImageCapture_Click");
+                Assert.Contains("图像采集", w.TabTitles());
+                click("btnRecycle_Click");
+                Assert.IsType<ListView>(Ui.Run(() => ((Panel)Ui.Field(w.Library, "contentPanel")).Controls[0]));
+            }
+        }
+
+        [Fact]
+        public void SmtpSettingsAreSavedAndTestedAndAPageIsMailedThroughTheLocalServer()
+        {
+            Ui.Reset();
+            Scanner.Prepare();
+            string maildir = Ui.TempDir();
+            int port = new Random().Next(20000, 30000);
+            using (Process server = Process.Start(new ProcessStartInfo("python3", string.Format("smtp_server.py {0} scanner secret {1}", port, maildir)) { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false }))
+            {
+                Thread.Sleep(1000);
+                PathUtils.GetRecyclePath();
+                Ui.SetField(typeof(ScanManage.Model.SmtpInfoXml), "instance", null);
+                string page = Ui.MakeImage(Path.Combine(Ui.TempDir(), "page.jpg"), 60, 40, Color.Blue);
+                Ui.Answer(f =>
+                {
+                    Ui.Find<TextBox>(f, "tbTo").Text = "someone@example.com";
+                    Ui.Find<TextBox>(f, "tbSubject").Text = "扫描件";
+                    Ui.Answer(g =>
+                    {
+                        Ui.Find<TextBox>(g, "tbHost").Text = "";
+                        Ui.Call(g, "btnSave_Click", null, EventArgs.Empty);
+                        Ui.Find<TextBox>(g, "tbHost").Text = "127.0.0.1";
+                        Ui.Find<TextBox>(g, "tbPort").Text = port.ToString();
+                        Ui.Find<TextBox>(g, "tbUsername").Text = "scanner";
+                        Ui.Find<TextBox>(g, "tbPsw").Text = "secret";
+                        Ui.Call(g, "btnSave_Click", null, EventArgs.Empty);
+                        Ui.Call(g, "button1_Click", null, EventArgs.Empty);
+                        g.DialogResult = DialogResult.OK;
+                    });
+                    Ui.Find<Button>(f, "btnSetup").PerformClick();
+                    Ui.Find<Button>(f, "btnSend").PerformClick();
+                });
+                Ui.Run(() => new SendEmailDialog(page).ShowDialog());
+                server.Kill();
+                Assert.Equal(new[] { "服务器地址不能为空", "保存成功", "服务器连接成功", "发送成功" }, Ui.Messages);
+                string mail = File.ReadAllText(Directory.GetFiles(maildir).Single());
+                Assert.Contains("someone@example.com", mail);
+                Assert.Contains("page.jpg", mail);
+                Ui.SetField(typeof(ScanManage.Model.SmtpInfoXml), "instance", null);
+                Assert.Equal("secret", ScanManage.Model.SmtpInfoXml.Instance.SmtpInfo.Password);
+                Assert.DoesNotContain("secret", File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "NorriZo", "smtp.xml")));
+            }
+        }
 }
 }

@@ -4,7 +4,8 @@ using System.IO;
 namespace ScanManage.Model
 {
     /// <summary>
-    /// A case folder and the items in it: its images (jpg, png, bmp, tif) and PDFs, by name.
+    /// A case folder and the items in it: its images (jpg, png, bmp, tif) and PDFs, by name, then
+    /// its bindings.
     /// </summary>
     public class ScanDirectory
     {
@@ -44,6 +45,10 @@ namespace ScanManage.Model
                 {
                     ScanItems.Add(new ScanItem(Path.GetFileName(file), file, ScanItem.FileType.Pdf));
                 }
+            }
+            foreach (Binding binding in BindConst.Instance.GetBindings(FullPath))
+            {
+                ScanItems.Add(new ScanItem(binding.Text, binding.Path, ScanItem.FileType.Binding));
             }
         }
     }

@@ -218,14 +218,57 @@ namespace ScanManage.Model
             return made == images.Count ? 1 : 2;
         }
 
+        /// <summary>
+        /// Binds the checked images, in list order, into one new binding of the folder: 0 when no
+        /// image is checked, 1 when bound.
+        /// </summary>
         public int BindingCheckedScanItems()
         {
-            throw new NotImplementedException("issue 10");
+            List<ScanItem> images = currentSelected.ScanItems.FindAll(i => checkedScanItems.Contains(i) && i.FType == ScanItem.FileType.Img);
+            if (images.Count == 0)
+            {
+                return 0;
+            }
+            int number = 1;
+            while (GetScanItem("装订" + number) != null)
+            {
+                number++;
+            }
+            Binding binding = new Binding("装订" + number, Path.Combine(currentSelected.FullPath, "装订" + number));
+            foreach (ScanItem image in images)
+            {
+                binding.AddBindingItem(image.Text, image.FullPath);
+            }
+            BindConst.Instance.AddBinding(binding);
+            currentSelected.Refresh();
+            checkedScanItems.Clear();
+            notiryAll(ModelType.ScanItemList);
+            return 1;
         }
 
+        /// <summary>
+        /// Undoes the checked bindings: 0 when nothing is checked, 2 when no binding is checked, 1
+        /// when undone.
+        /// </summary>
         public int UnBindingCheckedScanItems()
         {
-            throw new NotImplementedException("issue 10");
+            if (checkedScanItems.Count == 0)
+            {
+                return 0;
+            }
+            List<ScanItem> bindings = checkedScanItems.FindAll(i => i.FType == ScanItem.FileType.Binding);
+            if (bindings.Count == 0)
+            {
+                return 2;
+            }
+            foreach (ScanItem item in bindings)
+            {
+                BindConst.Instance.DelBinding(BindConst.Instance.GetBinding(item.FullPath));
+            }
+            currentSelected.Refresh();
+            checkedScanItems.Clear();
+            notiryAll(ModelType.ScanItemList);
+            return 1;
         }
 
         public void Attach(IObserver observer)

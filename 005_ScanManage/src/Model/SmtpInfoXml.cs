@@ -97,6 +97,7 @@ namespace ScanManage.Model
 
         public void saveSmtpInfo(SmtpInfo smtpInfo)
         {
+            this.smtpInfo = smtpInfo;
             XmlNode hostNode = rootEl.FirstChild;
             hostNode.InnerText = smtpInfo.Host;
 
