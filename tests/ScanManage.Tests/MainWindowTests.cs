@@ -351,6 +351,9 @@ namespace ScanManage.Tests
                 Ui.Answer(Ui.Result(DialogResult.Cancel));
                 click("btnFullScreen_Click");
 
+                Ui.Answer(Ui.Result(DialogResult.Cancel));
+                click("btnPrint_Click");
+
                 string outside = Ui.TempDir();
                 Ui.Answer(Ui.Choose(outside));
                 click("btnExport_Click");
@@ -358,6 +361,8 @@ namespace ScanManage.Tests
                 click("btnDel_Click");
                 Assert.Equal(2, ScanManage.Model.BindConst.Instance.GetBinding(Path.Combine(w.Cases, "卷一", "装订1")).BindingItems.Count);
                 Assert.Equal(new[] { "装订成功", "导出成功", "删除成功" }, Ui.Messages.Where(m => m != "提示").ToArray());
+                // The full-screen view, the print preview (untitled) and the export folder.
+                Assert.Equal(new[] { "ViewImageFullScreen", "", "Browse For Folder" }, Ui.Dialogs);
 
                 click("btnImageCapture_Click");
                 Assert.Contains("图像采集", w.TabTitles());
