@@ -355,13 +355,13 @@ namespace DrawPanel
                 }
 
                 //如果当前不是文本工具
-                if (_drawToolInfo.SelectTool != SelectShapeType.文本工具)
+                if (_drawToolInfo.SelectTool != SelectShapeType.TEXT)
                 {
                     rtbText.Visible = false;
                 }
 
                 //如果当前选择的是移动工具
-                if (_drawToolInfo.SelectTool == SelectShapeType.移动工具)
+                if (_drawToolInfo.SelectTool == SelectShapeType.SELECT)
                 {
                     _picOriginalPoint = e.Location;
                     _picMove = true;
@@ -369,7 +369,7 @@ namespace DrawPanel
                 }
 
                     //如果当前选择的是选择图形工具
-                if (_drawToolInfo.SelectTool == SelectShapeType.选择图形)
+                if (_drawToolInfo.SelectTool == SelectShapeType.SELECT_SHAPE)
                 {
                     foreach (Shape shape in _shapeList)
                     {
@@ -387,21 +387,21 @@ namespace DrawPanel
                     }
                 }
                 //画线工具
-                if (_drawToolInfo.SelectTool == SelectShapeType.画线工具
-                    || _drawToolInfo.SelectTool == SelectShapeType.画矩形
-                    || _drawToolInfo.SelectTool == SelectShapeType.画椭圆
-                    || _drawToolInfo.SelectTool == SelectShapeType.画三角形)
+                if (_drawToolInfo.SelectTool == SelectShapeType.LINE
+                    || _drawToolInfo.SelectTool == SelectShapeType.RECT
+                    || _drawToolInfo.SelectTool == SelectShapeType.ELLIPSE
+                    || _drawToolInfo.SelectTool == SelectShapeType.TRIANGLE)
                 {
                     _originalPoint = point;
                     _drawMove = true;
                 }
-                if (_drawToolInfo.SelectTool == SelectShapeType.画曲线)
+                if (_drawToolInfo.SelectTool == SelectShapeType.CURVE)
                 {
                     _originalPoint = point;
                     _drawMove = true;
                     _curvePoints.Add(point);
                 }
-                if (_drawToolInfo.SelectTool == SelectShapeType.文本工具)
+                if (_drawToolInfo.SelectTool == SelectShapeType.TEXT)
                 {
                     _originalPoint = point;
                     _drawMove = true;
@@ -417,7 +417,7 @@ namespace DrawPanel
                     rtbText.BringToFront();
                     rtbText.Invalidate();
                 }
-                if (_drawToolInfo.SelectTool == SelectShapeType.橡皮檫)
+                if (_drawToolInfo.SelectTool == SelectShapeType.ERASER)
                 {
                     _originalPoint = point;
                     _eraseMove = true;
@@ -431,7 +431,7 @@ namespace DrawPanel
             Point point = TransformPictrueBoxPoint(e.Location);
 
             #region 改变为橡皮擦光标
-            if (_drawToolInfo.SelectTool == SelectShapeType.橡皮檫)
+            if (_drawToolInfo.SelectTool == SelectShapeType.ERASER)
             {
                 _pictureBox.Cursor = _earserCursor;
             }
@@ -442,7 +442,7 @@ namespace DrawPanel
             #endregion
 
             //如果当前选择的是移动工具
-            if (_drawToolInfo.SelectTool == SelectShapeType.移动工具)
+            if (_drawToolInfo.SelectTool == SelectShapeType.SELECT)
             {
                 if (_picMove)
                 {
@@ -453,7 +453,7 @@ namespace DrawPanel
                     _pictureBox.Top += Convert.ToInt32(e.Y - _picOriginalPoint.Y);
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.选择图形)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.SELECT_SHAPE)
             {
                 if (_selectedShape != null)
                 {
@@ -483,7 +483,7 @@ namespace DrawPanel
                     _resizeIndex = -1;
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画线工具)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.LINE)
             {
                 if (_drawMove)
                 {
@@ -495,7 +495,7 @@ namespace DrawPanel
                     line.Dispose();
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画矩形)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.RECT)
             {
                 if (_drawMove)
                 {
@@ -504,7 +504,7 @@ namespace DrawPanel
                     rect.Dispose();
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画椭圆)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.ELLIPSE)
             {
                 if (_drawMove)
                 {
@@ -514,7 +514,7 @@ namespace DrawPanel
 
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画三角形)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.TRIANGLE)
             {
                 if (_drawMove)
                 {
@@ -523,7 +523,7 @@ namespace DrawPanel
                     triangle.Dispose();
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画曲线)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.CURVE)
             {
                 if (_drawMove)
                 {
@@ -535,7 +535,7 @@ namespace DrawPanel
                     curve.Dispose();
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.橡皮檫)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.ERASER)
             {
                 if (_eraseMove)
                 {
@@ -565,11 +565,11 @@ namespace DrawPanel
             Point point = TransformPictrueBoxPoint(e.Location);
 
             //如果当前选择的是移动工具
-            if (_drawToolInfo.SelectTool == SelectShapeType.移动工具)
+            if (_drawToolInfo.SelectTool == SelectShapeType.SELECT)
             {
                 _picMove = false;
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.选择图形)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.SELECT_SHAPE)
             {
                 if (_selectedShape != null)
                 {
@@ -591,7 +591,7 @@ namespace DrawPanel
                 _resizeIndex = -1;
                 _pictureBox.Cursor = Cursors.Default;
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画线工具)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.LINE)
             {
                 if (_drawMove)
                 {
@@ -608,7 +608,7 @@ namespace DrawPanel
                     _drawMove = false;
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画矩形)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.RECT)
             {
                 if (_drawMove)
                 {
@@ -623,7 +623,7 @@ namespace DrawPanel
                     _drawMove = false;
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画椭圆)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.ELLIPSE)
             {
                 if (_drawMove)
                 {
@@ -638,7 +638,7 @@ namespace DrawPanel
                     _drawMove = false;
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画三角形)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.TRIANGLE)
             {
                 if (_drawMove)
                 {
@@ -653,7 +653,7 @@ namespace DrawPanel
                     _drawMove = false;
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.画曲线)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.CURVE)
             {
                 if (_drawMove)
                 {
@@ -666,7 +666,7 @@ namespace DrawPanel
                     _curvePoints.Clear();
                 }
             }
-            else if (_drawToolInfo.SelectTool == SelectShapeType.橡皮檫)
+            else if (_drawToolInfo.SelectTool == SelectShapeType.ERASER)
             {
                 if (_eraseMove)
                 {
@@ -980,7 +980,7 @@ namespace DrawPanel
         /// </summary>
         private void ShowSelectedShapeCursor(Point point)
         {
-            if (_drawToolInfo.SelectTool == SelectShapeType.橡皮檫)
+            if (_drawToolInfo.SelectTool == SelectShapeType.ERASER)
             {
                 // Handle cursors are not shown while the eraser is active.
                 return;

@@ -161,7 +161,7 @@ namespace ScanManage
             // Each tool click sets SelectTool and shows the highlighted "_d" image on exactly that
             // one tool button. A new tool needs a line in every one of these handlers and its own
             // MouseLeave guard.
-            _drawToolInfo.SelectTool = SelectShapeType.CANCEL;
+            _drawToolInfo.SelectTool = SelectShapeType.SELECT;
 
             btnSelect.Image = global::ScanManage.Properties.Resources.draw_select_d;
             btnSelectShape.Image = global::ScanManage.Properties.Resources.draw_shape_select;
@@ -181,7 +181,7 @@ namespace ScanManage
         /// <param name="e"></param>
         private void btnSelectShape_Click(object sender, EventArgs e)
         {
-            _drawToolInfo.SelectTool = SelectShapeType.SELECTSHAPE;
+            _drawToolInfo.SelectTool = SelectShapeType.SELECT_SHAPE;
 
             btnSelect.Image = global::ScanManage.Properties.Resources.draw_select;
             btnSelectShape.Image = global::ScanManage.Properties.Resources.draw_shape_select_d;
@@ -281,7 +281,7 @@ namespace ScanManage
         /// <param name="e"></param>
         private void btnTriangle_Click(object sender, EventArgs e)
         {
-            _drawToolInfo.SelectTool = SelectShapeType.TRAIANGLE;
+            _drawToolInfo.SelectTool = SelectShapeType.TRIANGLE;
 
             btnSelect.Image = global::ScanManage.Properties.Resources.draw_select;
             btnSelectShape.Image = global::ScanManage.Properties.Resources.draw_shape_select;
@@ -583,7 +583,7 @@ namespace ScanManage
         /// </summary>
         public void update(ModelType modelType)
         {
-            if (modelType == ModelType.PROPERTY_BOX)
+            if (modelType == ModelType.ComparePanel)
             {
                 // Count() here is LINQ over the array and is always 4.
                 for (int i = 0; i < _drawPanels.Count(); i++)
@@ -594,7 +594,7 @@ namespace ScanManage
                     }
                 }
             }
-            else if (modelType == ModelType.ZOOM_VALUE)
+            else if (modelType == ModelType.DrawPanel)
             {
                 lblZoomValue.Text = "" + _drawPanels[_drawToolInfo.CurrentNo].ZoomValue + "%";
                 // This assignment throws if the current view's ZoomValue is outside 10..800.
@@ -614,7 +614,7 @@ namespace ScanManage
         {
             // On leave the highlight is kept while this tool is the selected one, so hovering out
             // does not hide the active tool. The same rule holds for every tool button below.
-            if (this._drawToolInfo.SelectTool != SelectShapeType.CANCEL)// Cancel
+            if (this._drawToolInfo.SelectTool != SelectShapeType.SELECT)// Cancel
             {
                 Label label = (Label)sender;
                 label.Image = global::ScanManage.Properties.Resources.draw_select;
@@ -629,7 +629,7 @@ namespace ScanManage
 
         private void btnSelectShape_MouseLeave(object sender, EventArgs e)
         {
-            if (this._drawToolInfo.SelectTool != SelectShapeType.SELECTSHAPE)// SelectShape
+            if (this._drawToolInfo.SelectTool != SelectShapeType.SELECT_SHAPE)// SelectShape
             {
                 Label label = (Label)sender;
                 label.Image = global::ScanManage.Properties.Resources.draw_shape_select;
@@ -704,7 +704,7 @@ namespace ScanManage
 
         private void btnTriangle_MouseLeave(object sender, EventArgs e)
         {
-            if (this._drawToolInfo.SelectTool != SelectShapeType.TRAIANGLE)// Triangle
+            if (this._drawToolInfo.SelectTool != SelectShapeType.TRIANGLE)// Triangle
             {
                 Label label = (Label)sender;
                 label.Image = global::ScanManage.Properties.Resources.draw_triangle;

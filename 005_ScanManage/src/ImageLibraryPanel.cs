@@ -90,6 +90,15 @@ namespace ScanManage
             scanTreeModel.IsDisplayRecycle = true;
         }
 
+        /// <summary>对比: opens the compare tab.</summary>
+        private void btnCompare_Click(object sender, EventArgs e)
+        {
+            TabData tabData = new TabData();
+            tabData.Title = "图片对比";
+            tabData.Type = "ComparePanel";
+            tabDataModel.AddTabData(tabData);
+        }
+
         /// <summary>OCR: opens the recognition tab for the image opened last.</summary>
         private void btnOcr_Click(object sender, EventArgs e)
         {
@@ -116,6 +125,7 @@ namespace ScanManage
         public ToolStripButton btnUnBinding;
         private ToolStripButton btnRecycle;
         private ToolStripButton btnOcr;
+        private ToolStripButton btnCompare;
 
         private void InitializeComponent()
         {
@@ -128,6 +138,7 @@ namespace ScanManage
             this.btnUnBinding = new System.Windows.Forms.ToolStripButton();
             this.btnRecycle = new System.Windows.Forms.ToolStripButton();
             this.btnOcr = new System.Windows.Forms.ToolStripButton();
+            this.btnCompare = new System.Windows.Forms.ToolStripButton();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.treeView = new System.Windows.Forms.TreeView();
             this.contentPanel = new System.Windows.Forms.Panel();
@@ -140,7 +151,7 @@ namespace ScanManage
             // toolStrip
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.btnImageCapture, this.btnDel, this.btnExport, this.btnPdf, this.btnBinding, this.btnUnBinding, this.btnRecycle, this.btnOcr});
+            this.btnImageCapture, this.btnDel, this.btnExport, this.btnPdf, this.btnBinding, this.btnUnBinding, this.btnRecycle, this.btnOcr, this.btnCompare});
             this.toolStrip.Name = "toolStrip";
             // 
             // btnImageCapture
@@ -192,6 +203,13 @@ namespace ScanManage
             this.btnOcr.Name = "btnOcr";
             this.btnOcr.Text = "OCR";
             this.btnOcr.Click += new System.EventHandler(this.btnOcr_Click);
+            // 
+            // btnCompare
+            // 
+            this.btnCompare.Image = ScanManage.Properties.Resources.TOOL_COMPARE;
+            this.btnCompare.Name = "btnCompare";
+            this.btnCompare.Text = "对比";
+            this.btnCompare.Click += new System.EventHandler(this.btnCompare_Click);
             // 
             // splitContainer
             // 

@@ -414,5 +414,86 @@ namespace ScanManage.Tests
                 Assert.DoesNotContain("secret", File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "NorriZo", "smtp.xml")));
             }
         }
+
+        [Fact]
+        public void CompareTabDrawsEditsAndErasesShapesOnAnOpenedImage()
+        {
+            using (Window w = new Window())
+            {
+                string image = Ui.MakeImage(Path.Combine(Ui.TempDir(), "page.jpg"), 400, 300, Color.White);
+                w.Toolbar("btnCompare");
+                Assert.Contains("图片对比", w.TabTitles());
+                ComparePanel compare = Ui.Run(() => (ComparePanel)w.Tabs.TabPages.Cast<TabPage>().First(p => p.Text == "图片对比").Controls[0]);
+                Action<string> click = handler => Ui.Run(() => Ui.Call(compare, handler, null, EventArgs.Empty));
+                foreach (string layout in new[] { "btnTwo_Click", "btnFour_Click", "btnOne_Click" })
+                {
+                    click(layout);
+                    Ui.Run(() => { compare.Refresh(); Application.DoEvents(); });
+                }
+                DrawPanel.DrawPanel panel = Ui.Run(() => ((DrawPanel.DrawPanel[])Ui.Field(compare, "_drawPanels"))[0]);
+                Ui.Run(() => panel.InitForImage(new Bitmap(image)));
+                PictureBox box = Ui.Run(() => (PictureBox)Ui.Field(panel, "_pictureBox"));
+                Func<int> zoom = () => Ui.Run(() => panel.ZoomValue);
+                // Drags on the picture, in the bitmap's pixels.
+                Action<Point, Point> drag = (from, to) => Ui.Run(() =>
+                {
+                    Func<Point, MouseEventArgs> at = p => new MouseEventArgs(MouseButtons.Left, 1, p.X * zoom() / 100, p.Y * zoom() / 100, 0);
+                    Ui.Call(panel, "_pictureBox_MouseDown", box, at(from));
+                    for (int i = 1; i <= 20; i++)
+                    {
+                        Ui.Call(panel, "_pictureBox_MouseMove", box, at(new Point(from.X + (to.X - from.X) * i / 20, from.Y + (to.Y - from.Y) * i / 20)));
+                    }
+                    Ui.Call(panel, "_pictureBox_MouseUp", box, at(to));
+                });
+                Func<int> shapes = () => Ui.Run(() => ((System.Collections.IList)Ui.Field(panel, "_shapeList")).Count);
+                Func<Bitmap> shown = () => Ui.Run(() => (Bitmap)((Bitmap)Ui.Field(panel, "_displayBitmap")).Clone());
+
+                Ui.Answer(f => { ((ColorDialog)Ui.Field(f, "owner")).Color = Color.Red; f.DialogResult = DialogResult.OK; });
+                Thread t2 = new Thread(() => click("lblColor_Click"));
+                t2.Start();
+                Assert.True(t2.Join(20000), "colour");
+                Ui.Run(() => Ui.Call(compare, "item_Click", ((ContextMenuStrip)Ui.Field(compare, "_lineWidthMenuStrip")).Items[3], EventArgs.Empty));
+                click("btnLine_Click");
+                drag(new Point(20, 20), new Point(120, 20));
+                Assert.Equal(Color.Red.ToArgb(), shown().GetPixel(70, 20).ToArgb());
+                click("btnRect_Click");
+                drag(new Point(150, 50), new Point(250, 120));
+                click("btnEllipse_Click");
+                drag(new Point(20, 150), new Point(120, 250));
+                click("btnTriangle_Click");
+                drag(new Point(150, 150), new Point(250, 250));
+                click("btnCurve_Click");
+                drag(new Point(300, 20), new Point(380, 100));
+                Assert.Equal(5, shapes());
+                Assert.Equal(Color.Red.ToArgb(), shown().GetPixel(150, 85).ToArgb());
+
+                click("btnSelectShape_Click");
+                drag(new Point(200, 85), new Point(200, 85));
+                // Hovering over the selected shape turns the next press into a move.
+                Ui.Run(() => Ui.Call(panel, "_pictureBox_MouseMove", box, new MouseEventArgs(MouseButtons.None, 0, 200 * zoom() / 100, 85 * zoom() / 100, 0)));
+                drag(new Point(200, 85), new Point(200, 135));
+                Assert.NotEqual(Color.Red.ToArgb(), shown().GetPixel(150, 85).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), shown().GetPixel(150, 135).ToArgb());
+
+                click("btnEraser_Click");
+                drag(new Point(20, 20), new Point(130, 20));
+                Assert.Equal(4, shapes());
+
+                click("btnText_Click");
+                Ui.Run(() =>
+                {
+                    Ui.Call(panel, "_pictureBox_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, 20 * zoom() / 100, 270 * zoom() / 100, 0));
+                    Ui.Call(panel, "_pictureBox_MouseUp", box, new MouseEventArgs(MouseButtons.Left, 1, 20 * zoom() / 100, 270 * zoom() / 100, 0));
+                    ((RichTextBox)Ui.Field(panel, "rtbText")).Text = "注释";
+                    Ui.Call(panel, "_pictureBox_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                });
+                Assert.Equal(5, shapes());
+
+                TrackBar track = Ui.Run(() => (TrackBar)Ui.Field(compare, "trackBarZoomValue"));
+                Ui.Run(() => { track.Value = 150; Ui.Call(compare, "trackBarZoomValue_Scroll", null, EventArgs.Empty); });
+                Assert.Equal(150, zoom());
+                Assert.Equal(600, Ui.Run(() => box.Width));
+            }
+        }
 }
 }
