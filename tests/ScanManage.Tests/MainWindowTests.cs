@@ -479,6 +479,11 @@ namespace ScanManage.Tests
                 drag(new Point(20, 20), new Point(130, 20));
                 Assert.Equal(4, shapes());
 
+                Ui.Answer(f => { ((FontDialog)Ui.Field(f, "owner")).Font = new Font("WenQuanYi Zen Hei", 20); f.DialogResult = DialogResult.OK; });
+                Thread t3 = new Thread(() => click("lblFont_Click"));
+                t3.Start();
+                Assert.True(t3.Join(20000), "font");
+                Assert.Equal(20, Ui.Run(() => (int)((ScanManage.Draw.DrawToolInfo)Ui.Field(compare, "_drawToolInfo")).TextFont.Size));
                 click("btnText_Click");
                 Ui.Run(() =>
                 {
