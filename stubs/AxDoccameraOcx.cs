@@ -2,11 +2,10 @@
 // type library DOCCAMERAOCXLib), a device that is not here. Its "camera" renders a drawn test page
 // as the frame, turned, lit and coloured by the control's settings; the save calls write that
 // frame to <dir>\<name>.<ext> in the asked format (grey for bSaveGray, black and white for
-// bSaveTifJPG); the OCR calls hand recognition to tesseract (Debian's tesseract-ocr, with the
-// chi-sim and eng data); printing hands the frame to the shell's print verb.
+// bSaveTifJPG); the OCR calls go through the OCR engine stand-in (FREngine.cs, tesseract);
+// printing hands the frame to the shell's print verb.
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
@@ -14,8 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using DocumentFormat.OpenXml.Packaging;
-using DocumentFormat.OpenXml.Wordprocessing;
+using FREngine;
 using ScanManage.Utils;
 
 namespace DOCCAMERAOCXLib
@@ -27,7 +25,7 @@ namespace DOCCAMERAOCXLib
 
 namespace AxDOCCAMERAOCXLib
 {
-    public class AxDoccameraOcx : System.Windows.Forms.Control, ISupportInitialize
+    public class AxDoccameraOcx : Control, ISupportInitialize
     {
         private bool playing;
         private short angle;
@@ -40,7 +38,7 @@ namespace AxDOCCAMERAOCXLib
 
         public AxDoccameraOcx()
         {
-            this.BackColor = System.Drawing.Color.Black;
+            this.BackColor = Color.Black;
             this.DoubleBuffered = true;
         }
 
@@ -60,10 +58,10 @@ namespace AxDOCCAMERAOCXLib
             Bitmap page = new Bitmap(1200, 900);
             using (Graphics g = Graphics.FromImage(page))
             {
-                g.Clear(System.Drawing.Color.White);
+                g.Clear(Color.White);
                 g.FillRectangle(Brushes.Black, 0, 0, 120, 90);
                 g.FillRectangle(Brushes.SteelBlue, 900, 600, 200, 200);
-                using (System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 40))
+                using (Font font = new Font(FontFamily.GenericSansSerif, 40))
                 {
                     g.DrawString("DOCUMENT CAMERA", font, Brushes.Black, 200, 200);
                     g.DrawString("Test page " + DateTime.Now.ToString("yyyy-MM-dd"), font, Brushes.Black, 200, 320);
@@ -281,53 +279,42 @@ namespace AxDOCCAMERAOCXLib
             return Save(dir, name, ".jpg", ImageFormat.Jpeg, BitmapUtils.BWHandel);
         }
 
-        /// <summary>The text tesseract reads in the image (Chinese and English), or null when it cannot.</summary>
-        private static string Recognize(string imagePath)
+        /// <summary>
+        /// Recognizes the image (Chinese and English) through the OCR engine and exports the text
+        /// to outPath in the format; false when it cannot.
+        /// </summary>
+        private static bool Recognize(string imagePath, string outPath, FileExportFormatEnum format)
         {
-            string path = imagePath.Replace('\\', '/');
-            if (!File.Exists(path))
-            {
-                return null;
-            }
-            ProcessStartInfo info = new ProcessStartInfo("tesseract", "\"" + path + "\" stdout -l chi_sim+eng");
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            info.RedirectStandardError = true;
-            info.StandardOutputEncoding = System.Text.Encoding.UTF8;
+            FRDocument document = new FRDocument();
             try
             {
-                using (Process process = Process.Start(info))
-                {
-                    string text = process.StandardOutput.ReadToEnd();
-                    process.WaitForExit();
-                    return process.ExitCode == 0 ? text.Trim() : null;
-                }
+                document.AddImageFile(imagePath);
+                document.Recognize("ChinesePRC,English");
+                document.Export(outPath.Replace('\\', '/'), format);
+                return true;
             }
             catch (Exception)
             {
-                return null;
+                return false;
+            }
+            finally
+            {
+                document.Close();
             }
         }
 
         public string sOCRImageToString(string imagePath, int type)
         {
-            return Recognize(imagePath) ?? "";
+            string text = Path.GetTempFileName();
+            string result = Recognize(imagePath, text, FileExportFormatEnum.FEF_TextUnicodeDefaults) ? File.ReadAllText(text).Trim() : "";
+            File.Delete(text);
+            return result;
         }
 
-        /// <summary>Recognizes the image and writes its text to a .docx, a paragraph a line.</summary>
+        /// <summary>Recognizes the image and writes its text to a .docx.</summary>
         public bool bOCRImage(string imagePath, int language, int type, string outPath)
         {
-            string text = Recognize(imagePath);
-            if (text == null)
-            {
-                return false;
-            }
-            using (WordprocessingDocument doc = WordprocessingDocument.Create(outPath.Replace('\\', '/'), DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
-            {
-                MainDocumentPart main = doc.AddMainDocumentPart();
-                main.Document = new Document(new Body(text.Split('\n').Select(line => new Paragraph(new Run(new Text(line))))));
-            }
-            return true;
+            return Recognize(imagePath, outPath, FileExportFormatEnum.FEF_DOCX);
         }
 
         [DllImport("shell32.dll")]

@@ -30,7 +30,7 @@ namespace FREngine
 
     public enum MessagesLanguageEnum
     {
-        MSC_LangChinesePRC, MSC_LangEnglish
+        MSC_LangChinesePRC
     }
 
     public delegate void ProgressEventHandler(FRDocument sender, int percentage, ref bool cancel);

@@ -12,14 +12,12 @@ namespace ScanManage
     public class ImageCaptureTabPanel : UserControl, IObserver
     {
         private ScanTreeModel scanTreeModel;
-        private TabDataModel tabDataModel;
         private ImageCaptureDialog captureDialog;
         private FileSystemWatcher watcher;
 
         public ImageCaptureTabPanel(ScanTreeModel scanTreeModel, TabDataModel tabDataModel)
         {
             this.scanTreeModel = scanTreeModel;
-            this.tabDataModel = tabDataModel;
             captureDialog = new ImageCaptureDialog();
             captureDialog.TopLevel = false;
             captureDialog.FormBorderStyle = FormBorderStyle.None;

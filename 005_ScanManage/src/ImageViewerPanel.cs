@@ -13,7 +13,6 @@ namespace ScanManage
     public class ImageViewerPanel : UserControl, IObserver
     {
         private ScanTreeModel scanTreeModel;
-        private TabDataModel tabDataModel;
         private Bitmap bitmap;
         private int zoomValue = 100;
 
@@ -21,7 +20,6 @@ namespace ScanManage
         {
             InitializeComponent();
             this.scanTreeModel = scanTreeModel;
-            this.tabDataModel = tabDataModel;
             ShowCurrent();
         }
 
