@@ -1396,6 +1396,7 @@ namespace ScanManage
                 return;
             }
             IsSaveDispImage = true;
+            displayImage = (Bitmap)displayImage.Clone();
             displayImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
             pictureBox.Image = displayImage;
             AddImageOperateType(new ImageOperateType(ImageOperateType.OperateType.FlipH, "", true));
@@ -1414,6 +1415,7 @@ namespace ScanManage
             IsSaveDispImage = true;
             // Rotating 180 degrees and then flipping on X gives a flip on Y, so this is the
             // vertical flip.
+            displayImage = (Bitmap)displayImage.Clone();
             displayImage.RotateFlip(RotateFlipType.Rotate180FlipX);
             pictureBox.Image = displayImage;
             AddImageOperateType(new ImageOperateType(ImageOperateType.OperateType.FlipV, "", true));
@@ -1471,6 +1473,7 @@ namespace ScanManage
         /// </summary>
         private void btnRelief_Click(object sender, EventArgs e)
         {
+            IsSaveDispImage = true;
             displayImage = BitmapUtils.Relief(displayImage, 128);
             AddImageOperateType(new ImageOperateType(ImageOperateType.OperateType.Relief, "", true));
             pictureBox.Image = displayImage;
@@ -1666,9 +1669,7 @@ namespace ScanManage
                 System.Drawing.Bitmap bitMap = displayImage.Clone(clipRect, displayImage.PixelFormat);
 
                 displayImage = bitMap;
-                // The untrimmed region is what gets stored for undo and redo, not the trimmed
-                // clipRect.
-                string param = clipPanel.ClipRegion.X + "," + clipPanel.ClipRegion.Y + "," + clipPanel.ClipRegion.Width + "," + clipPanel.ClipRegion.Height;
+                string param = clipRect.X + "," + clipRect.Y + "," + clipRect.Width + "," + clipRect.Height;
                 AddImageOperateType(new ImageOperateType(ImageOperateType.OperateType.Clip, param, true));
 
                 DoZoomValueChanged(zoomValue);
@@ -2970,7 +2971,7 @@ namespace ScanManage
             }
             DirectoryInfo root = new DirectoryInfo(@fullPath);
             treeViewSavePath.Nodes.Clear();
-            foreach (FileInfo f in root.GetFiles("*.*", SearchOption.TopDirectoryOnly))
+            foreach (FileInfo f in root.GetFiles("*.*", SearchOption.TopDirectoryOnly).OrderBy(info => info.Name, StringComparer.OrdinalIgnoreCase))
             {
                 String fileType = PathUtils.GetSuffix(f.FullName).ToUpper();
                 // Only JPG, TIF and BMP files are listed. Other files in the folder stay hidden.
@@ -3005,7 +3006,7 @@ namespace ScanManage
             }
             DirectoryInfo root = new DirectoryInfo(@fullPath);
             treeViewSavePath.Nodes.Clear();
-            foreach (FileInfo f in root.GetFiles("*.*", SearchOption.TopDirectoryOnly))
+            foreach (FileInfo f in root.GetFiles("*.*", SearchOption.TopDirectoryOnly).OrderBy(info => info.Name, StringComparer.OrdinalIgnoreCase))
             {
                 String fileType = PathUtils.GetSuffix(f.FullName).ToUpper();
                 if (fileType.Equals("JPG") || fileType.Equals("TIF") || fileType.Equals("BMP"))
@@ -3411,6 +3412,7 @@ namespace ScanManage
             if (ims.GetIsChange())
             {
                 displayImage = ims.SetPix(displayImage);
+                pictureBox.Image = displayImage;
                 DoScreenSize();
                 IsSaveDispImage = true;
                 ImageOperateType iot = new ImageOperateType(ImageOperateType.OperateType.ImgSizeType, "", true);

@@ -1,11 +1,13 @@
 /* Stand-in for ppdll.dll, the two-page splitter (outside code), built as libppdll.so beside
    ScanManage.exe. gogo(source, destination, left, right, para...) reads a scan of two facing
-   pages and writes its left half to `left` and its right half to `right` as JPEG. The paths are
-   Windows paths (a \ is read as /). It returns 0, or -1 when the source cannot be read or a half
-   cannot be written. Images go through stb_image (Debian's libstb-dev). The book parameters are
-   not read: the split is always down the middle. */
+   pages and writes its left half to `left` and its right half to `right`, as PNG or BMP where
+   their names end so and as JPEG otherwise. The paths are Windows paths (a \ is read as /). It
+   returns 0, or -1 when the source cannot be read or a half cannot be written. Images go through
+   stb_image (Debian's libstb-dev). The book parameters are not read: the split is always down the
+   middle. */
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
 #include <stb/stb_image.h>
 #include <stb/stb_image_write.h>
 
@@ -24,7 +26,10 @@ static int write_half(const unsigned char *img, int w, int h, int n, int x0, int
     for (int y = 0; y < h; y++)
         memcpy(half + (size_t)y * hw * n, img + ((size_t)y * w + x0) * n, (size_t)hw * n);
     char *path = unix_path(dest);
-    int ok = stbi_write_jpg(path, hw, h, n, half, 90);
+    const char *ext = strrchr(path, '.');
+    int ok = ext && !strcasecmp(ext, ".png") ? stbi_write_png(path, hw, h, n, half, hw * n)
+             : ext && !strcasecmp(ext, ".bmp") ? stbi_write_bmp(path, hw, h, n, half)
+             : stbi_write_jpg(path, hw, h, n, half, 90);
     free(path);
     free(half);
     return ok;

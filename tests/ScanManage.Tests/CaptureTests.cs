@@ -162,7 +162,14 @@ namespace ScanManage.Tests
                 Assert.Equal(new Size(600, 900), left.Size);
             }
             Assert.True(File.Exists(Path.Combine(folder, "IMG_0014_2.jpg")));
-            Assert.Equal(8, Ui.Run(() => ((ListView)Ui.Field(dialog, "listViewImages")).Items.Count));
+            // The halves are written in the format their names give.
+            Choose(dialog, "comboBoxImageType", "png");
+            Click(dialog, "btnShot_Click");
+            using (Image half = Image.FromFile(Path.Combine(folder, "IMG_0015_2.png")))
+            {
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Png.Guid, half.RawFormat.Guid);
+            }
+            Assert.Equal(10, Ui.Run(() => ((ListView)Ui.Field(dialog, "listViewImages")).Items.Count));
             Ui.Run(() => dialog.Dispose());
         }
 

@@ -17,13 +17,14 @@ namespace ScanManage.Tests
         {
             using (Scanner s = new Scanner())
             {
-                s.Folder("A", "a.jpg", "b.bmp", "c.png", "d.tif");
+                s.Folder("A", "d.tif", "c.png", "IMG_0003.jpg", "B.bmp", "a.jpg", "img_0001.jpg");
                 s.Folder("B");
                 s.Start();
                 Assert.Equal(new[] { "A", "B" }, Ui.Run(() => s.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t).ToArray()));
 
                 s.Click(s.Tree, "A");
-                Assert.Equal(new[] { "a.jpg", "b.bmp", "d.tif" }, Ui.Run(() => s.List.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t).ToArray()));
+                // The pages are listed by name, whatever case, as Windows lists them.
+                Assert.Equal(new[] { "a.jpg", "B.bmp", "d.tif", "img_0001.jpg", "IMG_0003.jpg" }, Ui.Run(() => s.List.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
                 PictureBox box = s.Get<PictureBox>("pictureBox");
                 Assert.True(Ui.Run(() => box.Visible));
                 Assert.Equal(s.List.Nodes[0].Name, s.Get<string>("DispImagePath"));

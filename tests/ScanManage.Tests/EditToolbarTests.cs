@@ -22,6 +22,12 @@ namespace ScanManage.Tests
             return Ui.Run(() => Shown(s).GetPixel(x, y));
         }
 
+        /// <summary>Paints the picture box, as the window does once the page is shown.</summary>
+        private static void Paint(Scanner s)
+        {
+            Ui.Run(() => s.Get<PictureBox>("pictureBox").Refresh());
+        }
+
         private static Scanner Open(string file = "a.jpg")
         {
             Scanner s = new Scanner();
@@ -37,8 +43,10 @@ namespace ScanManage.Tests
         {
             using (Scanner s = Open())
             {
+                Paint(s);
                 s.Handler("btnFlipH_Click");
                 Assert.True(Pixel(s, 195, 5).R < 50, "flip horizontal moves the black corner right");
+                Paint(s);
                 s.Handler("btnFlipV_Click");
                 Assert.True(Pixel(s, 195, 95).R < 50, "flip vertical moves it down");
                 s.Handler("label2_Click");
@@ -86,25 +94,39 @@ namespace ScanManage.Tests
             }
         }
 
+        /// <summary>Crops the picture from (x0, y0) to (x1, y1), in parts of the clip panel's size.</summary>
+        private static void Crop(Scanner s, double x0, double y0, double x1, double y1)
+        {
+            s.Handler("btnClip_Click");
+            Ui.Run(() =>
+            {
+                ClipTransPanel clip = (ClipTransPanel)Ui.Find<Panel>(s.Form, "panelPicture").Controls[0];
+                Size size = clip.Size;
+                Ui.Call(clip, "ClipTransPanel_MouseDown", clip, new MouseEventArgs(MouseButtons.Left, 1, (int)(size.Width * x0), (int)(size.Height * y0), 0));
+                Ui.Call(clip, "ClipTransPanel_MouseMove", clip, new MouseEventArgs(MouseButtons.Left, 0, (int)(size.Width * x1), (int)(size.Height * y1), 0));
+                Ui.Call(clip, "ClipTransPanel_MouseUp", clip, new MouseEventArgs(MouseButtons.Left, 1, (int)(size.Width * x1), (int)(size.Height * y1), 0));
+                Ui.Call(clip, "btnOK_Click", null, EventArgs.Empty);
+            });
+        }
+
         [Fact]
         public void CropCutsTheDraggedRegionFromTheImage()
         {
             using (Scanner s = Open())
             {
-                s.Handler("btnClip_Click");
-                Ui.Run(() =>
-                {
-                    ClipTransPanel clip = (ClipTransPanel)Ui.Find<Panel>(s.Form, "panelPicture").Controls[0];
-                    Size size = clip.Size;
-                    Ui.Call(clip, "ClipTransPanel_MouseDown", clip, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                    Ui.Call(clip, "ClipTransPanel_MouseMove", clip, new MouseEventArgs(MouseButtons.Left, 0, size.Width / 2, size.Height / 2, 0));
-                    Ui.Call(clip, "ClipTransPanel_MouseUp", clip, new MouseEventArgs(MouseButtons.Left, 1, size.Width / 2, size.Height / 2, 0));
-                    Ui.Call(clip, "btnOK_Click", null, EventArgs.Empty);
-                });
+                Crop(s, 0, 0, 0.5, 0.5);
                 Size cut = Ui.Run(() => Shown(s).Size);
                 Assert.InRange(cut.Width, 95, 101);
                 Assert.InRange(cut.Height, 45, 51);
                 Assert.Equal("Clip", ImageOperateTypeName(s));
+
+                // A region that ends past the picture's edge is cut at the edge, and undo and redo
+                // replay that cut.
+                Crop(s, 0.1, 0.1, 2, 2);
+                Size edge = Ui.Run(() => Shown(s).Size);
+                s.Handler("btnUndo_Click");
+                s.Handler("btnRedo_Click");
+                Assert.Equal(edge, Ui.Run(() => Shown(s).Size));
             }
         }
 
@@ -149,6 +171,7 @@ namespace ScanManage.Tests
                 });
                 s.Handler("BtnSize_Click");
                 Assert.Equal(new Size(50, 40), Ui.Run(() => Shown(s).Size));
+                Assert.Equal(new Size(50, 40), Ui.Run(() => s.Get<PictureBox>("pictureBox").Image.Size));
                 s.Handler("btnFlipH_Click");
                 s.Handler("btnUndo_Click");
                 Assert.Equal(new Size(50, 40), Ui.Run(() => Shown(s).Size));
@@ -166,6 +189,9 @@ namespace ScanManage.Tests
                 s.Start();
                 s.Click(s.Tree, "A");
                 s.Click(s.List, "a.bmp");
+                s.Handler("btnRelief_Click");
+                s.Handler("btnApply_Click");
+                Assert.Equal("保存成功", Ui.Messages[Ui.Messages.Count - 1]);
                 s.Handler("btnLeftRotate_Click");
                 s.Handler("btnApply_Click");
                 Assert.Equal("保存成功", Ui.Messages[Ui.Messages.Count - 1]);

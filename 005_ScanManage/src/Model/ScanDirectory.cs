@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -33,7 +34,7 @@ namespace ScanManage.Model
             {
                 files.Add(info.FullName);
             }
-            files.Sort();
+            files.Sort(StringComparer.OrdinalIgnoreCase);
             foreach (string file in files)
             {
                 string ext = Path.GetExtension(file).ToLower();
