@@ -657,9 +657,9 @@ namespace DrawPanel
             {
                 if (_drawMove)
                 {
-                    // A curve is committed even from a single click. The point list is cleared
-                    // only after the shape has been created and added.
-                    Shape curve = CreateCurve(_curvePoints);
+                    // A curve is committed even from a single click. It keeps a copy of the point
+                    // list, which is cleared for the next curve.
+                    Shape curve = CreateCurve(new List<Point>(_curvePoints));
                     this.DrawShape(curve);
                     this.AddShapeToList(curve);
                     _drawMove = false;

@@ -639,15 +639,13 @@ namespace ScanManage
                 }
                 // After a delete, the previous page is shown. If the first page was deleted, the
                 // new first page is shown instead. For example, deleting index 3 shows index 2.
-                if (this.currentIndex == 0)
+                if (this.currentIndex > 0)
                 {
-                    this.bitmap = BitmapUtils.GetGraphicsBmp(this.bindingItems[0].Path);
+                    this.currentIndex--;
                 }
-                else
-                {
-                    this.bitmap = BitmapUtils.GetGraphicsBmp(this.bindingItems[this.currentIndex - 1].Path);
-                }
+                this.bitmap = BitmapUtils.GetGraphicsBmp(this.bindingItems[this.currentIndex].Path);
                 this.pictureBox.Image = this.bitmap;
+                this.tboxImageIndex.Text = (this.currentIndex + 1).ToString();
                 MessageBox.Show("删除成功", "提示");
             }
             catch (Exception ex)

@@ -23,6 +23,8 @@ namespace ScanManage
             captureDialog.FormBorderStyle = FormBorderStyle.None;
             captureDialog.Dock = DockStyle.Fill;
             captureDialog.IsRePhotograph = 0;
+            // Mono does not draw a maximized form held inside another control.
+            captureDialog.WindowState = FormWindowState.Normal;
             Controls.Add(captureDialog);
             watcher = new FileSystemWatcher();
             watcher.SynchronizingObject = this;
@@ -43,8 +45,7 @@ namespace ScanManage
 
         private void ListNewPages()
         {
-            scanTreeModel.CurrentSelected.Refresh();
-            scanTreeModel.notiryAll(ModelType.ScanItemList);
+            scanTreeModel.CurrentSelected = new ScanDirectory(scanTreeModel.CurrentSelected.FullPath);
         }
 
         public void update(ModelType modelType)

@@ -217,6 +217,8 @@ namespace ScanManage
             this.splitContainer.Name = "splitContainer";
             this.splitContainer.Panel1.Controls.Add(this.treeView);
             this.splitContainer.Panel2.Controls.Add(this.contentPanel);
+            this.splitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+            this.splitContainer.Size = new System.Drawing.Size(976, 513);
             this.splitContainer.SplitterDistance = 180;
             // 
             // treeView

@@ -24,6 +24,9 @@ namespace ScanManage
 		public Main()
 		{
 			InitializeComponent();
+			// Mono sizes an auto-sized form to its empty preferred size, so Main keeps the size
+			// of its maximized window.
+			AutoSize = false;
 
 			tabDataModel = new TabDataModel();
 			tabDataModel.Attach(this);

@@ -37,6 +37,16 @@ namespace ScanManage
         {
             InitializeComponent();
             this.tabDataModel = tabDataModel;
+            // One extender for the list, so each click on a button column acts once.
+            ListViewExtender extender = new ListViewExtender(lvOCR);
+            // Indexes 3 and 4 match the view and delete sub-items added to each row.
+            ListViewButtonColumn buttonAction = new ListViewButtonColumn(3);
+            buttonAction.Click += new EventHandler<ListViewColumnMouseEventArgs>(colView_Click);
+            extender.AddColumn(buttonAction);
+
+            ListDelButtonColumn btnDel = new ListDelButtonColumn(4);
+            btnDel.Click += new EventHandler<ListViewColumnMouseEventArgs>(colDel_Click);
+            extender.AddColumn(btnDel);
         }
 
         private void lvOCR_ClientSizeChanged(object sender, EventArgs e)
@@ -140,16 +150,6 @@ namespace ScanManage
             }
            
             lvOCR.SmallImageList = ilSmall;
-            ListViewExtender extender = new ListViewExtender(lvOCR);
-            // Indexes 3 and 4 match the view and delete sub-items added to each row.
-            ListViewButtonColumn buttonAction = new ListViewButtonColumn(3);
-            buttonAction.Click += new EventHandler<ListViewColumnMouseEventArgs>(colView_Click);
-            extender.AddColumn(buttonAction);
-
-            ListDelButtonColumn btnDel = new ListDelButtonColumn(4);
-            btnDel.Click += new EventHandler<ListViewColumnMouseEventArgs>(colDel_Click);
-            extender.AddColumn(btnDel);
-
             lvOCR.EndUpdate();
 
         }
@@ -186,7 +186,8 @@ namespace ScanManage
             string pathName = e.Item.Name; ;
             OcrContentConst.Instance.DelOcrContent(pathName);
             // After a deletion the list is shown again from the first page.
-            this.populateListView(1);
+            pageNo = 1;
+            this.populateListView(pageNo);
 
         }
 

@@ -279,9 +279,9 @@ namespace ScanManage
         private void listView_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             TimeSpan nowTime = new TimeSpan(DateTime.Now.Ticks);
-            // Drops a double-click when the millisecond part of the time since the last handled
-            // one is under 100; otherwise that time becomes the new reference.
-            if (nowTime.Subtract(dblTimeSpan).Milliseconds < 100)
+            // Drops a double-click that comes under 100 ms after the last handled one; otherwise
+            // that time becomes the new reference.
+            if (nowTime.Subtract(dblTimeSpan).TotalMilliseconds < 100)
             {
                 return;
             }

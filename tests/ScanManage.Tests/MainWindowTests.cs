@@ -32,7 +32,6 @@ namespace ScanManage.Tests
                 {
                     Form = new Main();
                     Form.Show();
-                    Form.AutoSize = false;
                     Form.Size = new Size(1000, 700);
                 });
             }
@@ -79,11 +78,12 @@ namespace ScanManage.Tests
                 });
             }
 
+            /// <summary>Double-clicks the item two seconds after the last double-click.</summary>
             public void DoubleClick(string item)
             {
-                Thread.Sleep(200);
                 Ui.Run(() =>
                 {
+                    Ui.SetField(Ui.Field(Library, "itemPanel"), "dblTimeSpan", new TimeSpan(DateTime.Now.Ticks) - TimeSpan.FromSeconds(2));
                     ListViewItem i = Items.Items.Cast<ListViewItem>().First(x => x.Text == item);
                     Rectangle b = i.Bounds;
                     Ui.Call(Ui.Field(Library, "itemPanel"), "listView_MouseDoubleClick", Items, new MouseEventArgs(MouseButtons.Left, 2, b.X + b.Width / 2, b.Y + b.Height / 2, 0));
@@ -119,6 +119,10 @@ namespace ScanManage.Tests
                 main.Kill();
                 Assert.Contains("\"影像采集系统\"", windows);
                 Assert.Contains("\"图片库\"", windows);
+                // The window's client area, the first window inside it, fills the window.
+                string[] lines = windows.Split('\n');
+                string client = lines[Array.FindIndex(lines, l => l.Contains("\"影像采集系统\"")) + 2];
+                Assert.True(int.Parse(System.Text.RegularExpressions.Regex.Match(client, @"(\d+)x\d+\+").Groups[1].Value) > 600, client);
             }
         }
 
@@ -128,6 +132,8 @@ namespace ScanManage.Tests
             using (Window w = new Window("a.jpg", "b.jpg", "c.jpg", "d.jpg"))
             {
                 w.Select("卷一");
+                // The tree keeps its column and the items get the rest of the window.
+                Assert.InRange(Ui.Run(() => ((TreeView)Ui.Field(w.Library, "treeView")).Width), 150, 200);
                 Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg", "d.jpg" }, Ui.Run(() => w.Items.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
                 string one = Path.Combine(w.Cases, "卷一");
                 string two = Path.Combine(w.Cases, "卷二");
@@ -187,6 +193,7 @@ namespace ScanManage.Tests
                 w.Check("c.jpg");
                 w.Toolbar("btnDel");
                 Assert.False(File.Exists(Path.Combine(w.Cases, "卷一", "c.jpg")));
+                Assert.True(File.Exists(Path.Combine(w.Cases, "卷一", "a.jpg")) && File.Exists(Path.Combine(w.Cases, "卷一", "b.jpg")), "only the ticked item is deleted");
                 Assert.Equal(new[] { "导出成功", "生成PDF成功", "删除成功" }, Ui.Messages.Skip(1).ToArray());
 
                 w.Toolbar("btnRecycle");
@@ -212,6 +219,8 @@ namespace ScanManage.Tests
                 w.Toolbar("btnImageCapture");
                 Assert.Equal(new[] { "图片库", "图片预览", "图像采集" }, w.TabTitles());
                 ImageCaptureDialog capture = Ui.Run(() => (ImageCaptureDialog)w.Tabs.TabPages[2].Controls[0].Controls[0]);
+                // Under a window manager Mono does not draw a maximized form held in another control.
+                Assert.Equal(FormWindowState.Normal, Ui.Run(() => capture.WindowState));
                 Ui.Run(() => Ui.Call(capture, "btnShot_Click", null, EventArgs.Empty));
                 for (int i = 0; i < 30 && Ui.Run(() => w.Items.Items.Count) < 3; i++)
                 {
@@ -293,7 +302,10 @@ namespace ScanManage.Tests
                 Assert.Equal(first, ScanManage.Model.OcrContentConst.Instance.CurrentOcrCont.ImagePath);
                 click(4);
                 Assert.Null(ScanManage.Model.OcrContentConst.Instance.GetOcrContent(first));
+                Assert.Equal(11, ScanManage.Model.OcrContentConst.Instance.OcrContents.Count);
                 Assert.Equal(10, Ui.Run(() => view.Items.Count));
+                Ui.Run(() => Ui.Call(list, "btnNext_Click", null, EventArgs.Empty));
+                Assert.Equal(1, Ui.Run(() => view.Items.Count));
             }
         }
 
@@ -360,9 +372,14 @@ namespace ScanManage.Tests
                 Assert.True(File.Exists(Path.Combine(outside, "b.jpg")));
                 click("btnDel_Click");
                 Assert.Equal(2, ScanManage.Model.BindConst.Instance.GetBinding(Path.Combine(w.Cases, "卷一", "装订1")).BindingItems.Count);
-                Assert.Equal(new[] { "装订成功", "导出成功", "删除成功" }, Ui.Messages.Where(m => m != "提示").ToArray());
+                // The page before the deleted one is shown, and exported.
+                Assert.Equal("1", Ui.Run(() => ((TextBox)Ui.Field(viewer, "tboxImageIndex")).Text));
+                Ui.Answer(Ui.Choose(outside));
+                click("btnExport_Click");
+                Assert.True(File.Exists(Path.Combine(outside, "a.jpg")));
+                Assert.Equal(new[] { "装订成功", "导出成功", "删除成功", "导出成功" }, Ui.Messages.Where(m => m != "提示").ToArray());
                 // The full-screen view, the print preview (untitled) and the export folder.
-                Assert.Equal(new[] { "ViewImageFullScreen", "", "Browse For Folder" }, Ui.Dialogs);
+                Assert.Equal(new[] { "ViewImageFullScreen", "", "Browse For Folder", "Browse For Folder" }, Ui.Dialogs);
 
                 click("btnImageCapture_Click");
                 Assert.Contains("图像采集", w.TabTitles());
@@ -474,6 +491,7 @@ namespace ScanManage.Tests
                 drag(new Point(200, 85), new Point(200, 135));
                 Assert.NotEqual(Color.Red.ToArgb(), shown().GetPixel(150, 85).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), shown().GetPixel(150, 135).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), shown().GetPixel(340, 60).ToArgb());
 
                 click("btnEraser_Click");
                 drag(new Point(20, 20), new Point(130, 20));

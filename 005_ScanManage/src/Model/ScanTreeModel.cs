@@ -195,6 +195,7 @@ namespace ScanManage.Model
             ScanItem newItem = new ScanItem(Path.GetFileName(pdf), pdf, ScanItem.FileType.Pdf);
             currentSelected.ScanItems.RemoveAll(i => i.FullPath == pdf);
             currentSelected.ScanItems.Add(newItem);
+            checkedScanItems.Clear();
             notiryAll(ModelType.ScanItemList);
             return newItem;
         }
