@@ -287,6 +287,8 @@ namespace ScanManage.Tests
                 w.Select("OCR库");
                 OCRListPanel list = Ui.Run(() => (OCRListPanel)((Panel)Ui.Field(w.Library, "contentPanel")).Controls[0]);
                 ListView view = Ui.Run(() => (ListView)Ui.Field(list, "lvOCR"));
+                Assert.InRange(Ui.Run(() => view.Left), 0, 10);
+                Assert.InRange(Ui.Run(() => list.Width - view.Width), 0, 20);
                 Assert.Equal(10, Ui.Run(() => view.Items.Count));
                 Ui.Run(() => Ui.Call(list, "btnNext_Click", null, EventArgs.Empty));
                 Assert.Equal(2, Ui.Run(() => view.Items.Count));
