@@ -50,8 +50,8 @@ namespace Doccamera.Forms
             if (e.State == DrawItemState.Selected)
             {
                 Color bc = Color.FromArgb(109, 121, 141);
-                SolidBrush br = new SolidBrush(bc);
-                g.FillRectangle(br, r);
+                using (SolidBrush br = new SolidBrush(bc))
+                    g.FillRectangle(br, r);
 
                 // A tab with no matching list entry, or a null entry, is drawn without an icon.
                 if (selectImageList.Count >= (e.Index + 1))
@@ -60,13 +60,14 @@ namespace Doccamera.Forms
                     if (image != null)
                         g.DrawImage(image, new System.Drawing.Point(r.X + 4, r.Y + 6));
                 }
-                g.DrawString(s1, this.Font, new SolidBrush(Color.White), new PointF(r.X + 22, r.Y + 6));
+                using (SolidBrush textBrush = new SolidBrush(Color.White))
+                    g.DrawString(s1, this.Font, textBrush, new PointF(r.X + 22, r.Y + 6));
             }
             else
             {
                 Color bc = Color.FromArgb(244, 244, 244);
-                SolidBrush br = new SolidBrush(bc);
-                g.FillRectangle(br, r);
+                using (SolidBrush br = new SolidBrush(bc))
+                    g.FillRectangle(br, r);
 
                 if (unselectImageList.Count >= (e.Index + 1))
                 {
@@ -74,13 +75,15 @@ namespace Doccamera.Forms
                     if (image != null)
                         g.DrawImage(image, new System.Drawing.Point(r.X + 4, r.Y + 6));
                 }
-                g.DrawString(s1, this.Font, new SolidBrush(Color.Black), new PointF(r.X + 22, r.Y + 6));
+                using (SolidBrush textBrush = new SolidBrush(Color.Black))
+                    g.DrawString(s1, this.Font, textBrush, new PointF(r.X + 22, r.Y + 6));
             }
 
             // The first tab never gets a close button and can never be closed.
             if (e.Index != 0)
             {
-                g.DrawImage(global::CloseTabCtrl.Properties.Resource.TAB_CLOSE, new System.Drawing.Point(r.X + 102, r.Y + 6));
+                using (Image close = global::CloseTabCtrl.Properties.Resource.TAB_CLOSE)
+                    g.DrawImage(close, new System.Drawing.Point(r.X + 102, r.Y + 6));
             }
         }
         protected override void OnMouseMove(MouseEventArgs e)

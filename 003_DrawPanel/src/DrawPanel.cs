@@ -21,8 +21,10 @@ namespace DrawPanel
 
             this.lblNo.Text = _no.ToString();
             // The cursor is built from an icon handle of a bitmap copy. The copy is kept and
-            // disposed in DrawPanel_Disposed.
-            this._eraserBmp = (Bitmap)Resource.eraser.ToBitmap().Clone();
+            // disposed in DrawPanel_Disposed, with the cursor.
+            using (Icon eraser = Resource.eraser)
+            using (Bitmap eraserBmp = eraser.ToBitmap())
+                this._eraserBmp = (Bitmap)eraserBmp.Clone();
             this._earserCursor = new Cursor(this._eraserBmp.GetHicon());
 
             this.Disposed += new EventHandler(DrawPanel_Disposed);
@@ -38,6 +40,7 @@ namespace DrawPanel
             if (_eraserBmp != null)
             {
                 _eraserBmp.Dispose();
+                _earserCursor.Dispose();
             }
             if (_originBitmap != null)
             {
@@ -324,6 +327,7 @@ namespace DrawPanel
                     var textShape = CreateTextShape(rtbText.Text, _drawToolInfo.TextFont, TransformPictrueBoxPoint(rtbText.Location), rtbText.Size);
                     DrawShape(textShape);
                     AddShapeToList(textShape);
+                    rtbText.Text = "";
                 }
                 #endregion;
 
@@ -703,7 +707,7 @@ namespace DrawPanel
                 }
 
                 _pictureBox.Width = _zoomValue * imageWidth / 100;
-                _pictureBox.Height = ph;
+                _pictureBox.Height = _zoomValue * imageHeight / 100;
             }
             else
             {
@@ -717,7 +721,7 @@ namespace DrawPanel
                     _zoomValue = 10;
                 }
 
-                _pictureBox.Width = pw;
+                _pictureBox.Width = _zoomValue * imageWidth / 100;
                 _pictureBox.Height = _zoomValue * imageHeight / 100;
             }
 
@@ -857,6 +861,8 @@ namespace DrawPanel
             // strokes never touch.
             if (_pictureBox != null)
             {
+                if (_pictureBox.Image != _displayBitmap && _pictureBox.Image != _resizeBitmap)
+                    _pictureBox.Image.Dispose();
                 _displayBitmap.Dispose();
                 _displayBitmap = (Bitmap)_originBitmap.Clone();
                 Graphics g = Graphics.FromImage(_displayBitmap);

@@ -31,12 +31,14 @@ namespace DrawPanel
                 {
                     var brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.DarkUpwardDiagonal, Color.Gray, Color.White);
                     g.FillRegion(brush,_shape.OutRegion);
+                    brush.Dispose();
                 }
                 if (!_shape.OutBounds.IsEmpty)
                 {
                     var pen1 = new Pen(Color.Black);
                     pen1.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                     g.DrawRectangle(pen1, _shape.OutBounds);
+                    pen1.Dispose();
                 }
                 //顶点
                 var rects = _shape.BoundCaps;
@@ -46,9 +48,11 @@ namespace DrawPanel
                 {
                     var brush = new System.Drawing.SolidBrush(Color.FromArgb(150,0,0,200));
                     g.FillRectangles(brush, rects);
+                    brush.Dispose();
                 }
                 
             }
+            pen.Dispose();
         }
 
         /// <summary>

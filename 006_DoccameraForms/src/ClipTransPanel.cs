@@ -142,7 +142,8 @@ namespace Doccamera.Forms
             this.MouseUp += new MouseEventHandler(ClipTransPanel_MouseUp);
             this.Paint += new PaintEventHandler(ClipTransPanel_Paint);
 
-            tooltip = new ToolTip();
+            components = new System.ComponentModel.Container();
+            tooltip = new ToolTip(components);
             tooltip.SetToolTip(btnCancel, "取消");
             tooltip.SetToolTip(btnCopy, "复制");
             tooltip.SetToolTip(btnOK, "确定");
@@ -170,7 +171,7 @@ namespace Doccamera.Forms
             btnSaveAs.Size = new Size(50, 23);
             btnSaveAs.Left = 3;
             btnSaveAs.Top = 3;
-            btnSaveAs.Image = Resource.IMG_CLIP_SAVE_S;
+            btnSaveAs.Image = Resource.IMG_CLIP_SAVE;
             btnSaveAs.Click += new EventHandler(btnSaveAs_Click);
             btnSaveAs.MouseEnter += new EventHandler(btnSaveAs_MouseEnter);
             btnSaveAs.MouseLeave += new EventHandler(btnSaveAs_MouseLeave);
@@ -319,6 +320,7 @@ namespace Doccamera.Forms
             // The file is written with the JPEG encoder whatever extension the user types.
             saveDialog.Filter = "图像文件(*.jpg)|*.jpg";
             DialogResult result = saveDialog.ShowDialog();
+            saveDialog.Dispose();
             // If the dialog is cancelled, the overlay stays open.
             if (result == DialogResult.OK)
             {
@@ -397,10 +399,11 @@ namespace Doccamera.Forms
         /// </summary>
         private void ClipTransPanel_MouseUp(object sender, MouseEventArgs e)
         {
-            // The toolbar appears only once the box is larger than 10x10 pixels.
+            // A release always ends the drawing; the toolbar appears only once the box is larger
+            // than 10x10 pixels.
+            this.drawing = false;
             if (this.clipRect != null && this.clipRect.MainRect.Width > 10 && this.clipRect.MainRect.Height > 10)
             {
-                this.drawing = false;
                 // The toolbar sits inside the box's bottom-right corner with a 5-pixel margin. The
                 // box (20,30,300,200) puts it at (90,195).
                 this.operatePanel.Location = new Point(clipRect.X + clipRect.Width - this.operatePanel.Width - 5, clipRect.Y + clipRect.Height - this.operatePanel.Height - 5);
@@ -532,11 +535,17 @@ namespace Doccamera.Forms
                 #region optional
                 Pen pen = new Pen(Color.Green, 1);
                 g.DrawRectangle(pen, clipRect.MainRect);// 绘制主矩形
-                g.FillRectangles(new SolidBrush(Color.Green), clipRect.CapRects);//绘制盖形矩形
+                SolidBrush capBrush = new SolidBrush(Color.Green);
+                g.FillRectangles(capBrush, clipRect.CapRects);//绘制盖形矩形
 
                 #endregion
 
                 g.Dispose();
+                capBrush.Dispose();
+                pen.Dispose();
+                rectRegion.Dispose();
+                region.Dispose();
+                brush.Dispose();
 
                 // The frame is painted straight to the screen, outside Paint, to give immediate
                 // feedback during a drag.
@@ -567,19 +576,23 @@ namespace Doccamera.Forms
 
             if (this.clipRect != null)
             {
-                Region rectRegion = new Region(clipRect.MainRect);
-                region.Xor(rectRegion);
+                using (Region rectRegion = new Region(clipRect.MainRect))
+                    region.Xor(rectRegion);
             }
 
             g.FillRegion(brush, region);
 
             if (this.clipRect != null)
             {
-                g.DrawRectangle(new Pen(Color.Green, 1), clipRect.MainRect);
-                g.FillRectangles(new SolidBrush(Color.Green), clipRect.CapRects);
+                using (Pen pen = new Pen(Color.Green, 1))
+                    g.DrawRectangle(pen, clipRect.MainRect);
+                using (SolidBrush capBrush = new SolidBrush(Color.Green))
+                    g.FillRectangles(capBrush, clipRect.CapRects);
             }
 
             g.Dispose();
+            region.Dispose();
+            brush.Dispose();
 
             Graphics graph = this.CreateGraphics();
 

@@ -114,6 +114,18 @@ namespace ScanManage.Tests
         {
             using (Scanner s = Open())
             {
+                // A click that draws no box ends the drawing: a later move with no button draws none.
+                s.Handler("btnClip_Click");
+                Ui.Run(() =>
+                {
+                    ClipTransPanel clip = (ClipTransPanel)Ui.Find<Panel>(s.Form, "panelPicture").Controls[0];
+                    Ui.Call(clip, "ClipTransPanel_MouseDown", clip, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                    Ui.Call(clip, "ClipTransPanel_MouseUp", clip, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                    Ui.Call(clip, "ClipTransPanel_MouseMove", clip, new MouseEventArgs(MouseButtons.None, 0, 60, 60, 0));
+                    Assert.Null(Ui.Field(clip, "clipRect"));
+                    Ui.Call(clip, "btnCancel_Click", null, EventArgs.Empty);
+                });
+
                 Crop(s, 0, 0, 0.5, 0.5);
                 Size cut = Ui.Run(() => Shown(s).Size);
                 Assert.InRange(cut.Width, 95, 101);

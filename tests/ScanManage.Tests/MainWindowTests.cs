@@ -513,11 +513,46 @@ namespace ScanManage.Tests
                     Ui.Call(panel, "_pictureBox_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 });
                 Assert.Equal(5, shapes());
+                // Text left in the box is committed once, however often the next tool presses.
+                Ui.Run(() =>
+                {
+                    Ui.Call(panel, "_pictureBox_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, 20 * zoom() / 100, 200 * zoom() / 100, 0));
+                    ((RichTextBox)Ui.Field(panel, "rtbText")).Text = "二";
+                });
+                click("btnSelectShape_Click");
+                drag(new Point(5, 5), new Point(5, 5));
+                drag(new Point(5, 5), new Point(5, 5));
+                Assert.Equal(6, shapes());
 
                 TrackBar track = Ui.Run(() => (TrackBar)Ui.Field(compare, "trackBarZoomValue"));
                 Ui.Run(() => { track.Value = 150; Ui.Call(compare, "trackBarZoomValue_Scroll", null, EventArgs.Empty); });
                 Assert.Equal(150, zoom());
                 Assert.Equal(600, Ui.Run(() => box.Width));
+
+                // A small picture is shown at the highest zoom, the box its size times that zoom.
+                Ui.Run(() => { panel.InitForImage(new Bitmap(10, 8)); Ui.Call(panel, "panel1_ClientSizeChanged", null, EventArgs.Empty); });
+                Assert.Equal(800, zoom());
+                Assert.Equal(new Size(80, 64), Ui.Run(() => box.Size));
+            }
+        }
+
+        [Fact]
+        public void CompositeLaysTheStrokesOfAnOverlayOverTheImage()
+        {
+            using (Bitmap image = new Bitmap(20, 20))
+            using (Bitmap overlay = new Bitmap(10, 10))
+            {
+                using (Graphics g = Graphics.FromImage(image))
+                    g.Clear(Color.Red);
+                using (Graphics g = Graphics.FromImage(overlay))
+                    g.Clear(Color.White);
+                overlay.SetPixel(2, 2, Color.Blue);
+                using (Bitmap result = ScanManage.Draw.BitmapUtils.Composite(image, overlay, Color.White, new Point(5, 5)))
+                {
+                    Assert.Equal(Color.Blue.ToArgb(), result.GetPixel(7, 7).ToArgb());
+                    Assert.Equal(Color.Red.ToArgb(), result.GetPixel(6, 6).ToArgb());
+                    Assert.Equal(Color.Red.ToArgb(), result.GetPixel(1, 1).ToArgb());
+                }
             }
         }
 }

@@ -38,18 +38,16 @@ namespace ScanManage.Draw
                     g = *(p + 1);
                     b = *(p + 0);
 
-                    // Only an exact match on all four channels counts as background; any other
-                    // pixel is copied through unchanged.
+                    // Only an exact match on all four channels counts as background and turns
+                    // opaque white; any other pixel turns opaque black.
                     if (a == color.A && r == color.R && g == color.G && b == color.B)
                     {
                         *p_out = *(p_out + 1) = *(p_out + 2) = *(p_out + 3) = 255;
                     }
                     else
                     {
-                        *(p_out + 0) = (byte)b;
-                        *(p_out + 1) = (byte)g;
-                        *(p_out + 2) = (byte)r;
-                        *(p_out + 3) = (byte)a;
+                        *(p_out + 0) = *(p_out + 1) = *(p_out + 2) = 0;
+                        *(p_out + 3) = 255;
                     }
 
                     p_in += 4;
@@ -247,19 +245,20 @@ namespace ScanManage.Draw
             {
                 return originalBmp;
             }
-            // Mask turns every bgColor pixel into opaque white, so after Not those pixels become
-            // black with alpha 255, and the And step leaves the original unchanged there.
+            // Mask turns every bgColor pixel into opaque white and every drawn pixel into opaque
+            // black, so the And step leaves the original unchanged under the background and
+            // clears it under the strokes.
             Bitmap smBmp = Mask(tempBitmap, bgColor);
-            // Not inverts colour but keeps alpha, so a drawn pixel such as (A255,R0,G0,B0) becomes
-            // (A255,R255,G255,B255) and an opaque drawn pixel leaves the original's colour bits
-            // set.
+            // Not inverts colour but keeps alpha: the inverse mask clears the overlay's background
+            // colour and keeps its strokes.
             Bitmap notBmp = Not(smBmp);
-            Bitmap andBmp = And(originalBmp, notBmp, spoint);
-            // The OR uses the raw tempBitmap, so bgColor pixels are ORed in as they are; for them
-            // to leave the original untouched their bits must add nothing.
-            Bitmap orBmp = OR(andBmp, tempBitmap, spoint);
+            Bitmap andBmp = And(originalBmp, smBmp, spoint);
+            Bitmap strokeBmp = And(tempBitmap, notBmp, Point.Empty);
+            // Only the strokes' colour bits are ORed in; the cleared background adds none.
+            Bitmap orBmp = OR(andBmp, strokeBmp, spoint);
             // The intermediate bitmaps are released here; only orBmp goes back to the caller, who
             // owns it.
+            strokeBmp.Dispose();
             notBmp.Dispose();
             smBmp.Dispose();
             andBmp.Dispose();

@@ -57,6 +57,7 @@ namespace DrawPanel.ShapeObj
                     // transparent bitmap.
                     Pen pen = new Pen(this.LineColor, this.LineWidth);
                     g.DrawCurve(pen,points.ToArray());
+                    pen.Dispose();
                 }
                 g.Dispose();
                 _bitmap = (Bitmap)(_orignBitmap.Clone());
@@ -147,26 +148,27 @@ namespace DrawPanel.ShapeObj
             var point4 = new Point();
 
 
+            var first = true;
             foreach (var p in _points)
             {
-                // Point.IsEmpty is true at (0,0), so an actual point at the origin counts as not
-                // yet set and is replaced by the next point.
-                if (point1.IsEmpty || point1.Y > p.Y)
+                // The first point sets all four extremes, so a point at the origin counts too.
+                if (first || point1.Y > p.Y)
                 {
                     point1 = p;
                 }
-                if (point2.IsEmpty || point2.Y < p.Y)
+                if (first || point2.Y < p.Y)
                 {
                     point2 = p;
                 }
-                if (point3.IsEmpty || point3.X > p.X)
+                if (first || point3.X > p.X)
                 {
                     point3 = p;
                 }
-                if (point4.IsEmpty || point4.X < p.X)
+                if (first || point4.X < p.X)
                 {
                     point4 = p;
                 }
+                first = false;
             }
 
             var radius = 0;
