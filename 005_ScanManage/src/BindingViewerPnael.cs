@@ -566,17 +566,15 @@ namespace ScanManage
             ViewImageFullScreen viewPage = new ViewImageFullScreen(pictures, this.currentIndex);
             viewPage.WindowState = FormWindowState.Maximized;
             viewPage.FormBorderStyle = FormBorderStyle.None;
-            // The ancestor three levels up is hidden while the full-screen dialog is open.
+            // The ancestor three levels up is hidden while the full-screen dialog is open, however
+            // the dialog is closed.
             this.Parent.Parent.Parent.Hide();
-            DialogResult result = viewPage.ShowDialog(this);
-            if (result == DialogResult.OK)
+            viewPage.ShowDialog(this);
+            for (int i = pictures.Count - 1; i >= 0; i--)
             {
-                for (int i = pictures.Count - 1; i >= 0; i--)
-                {
-                    pictures[i].Dispose();
-                }
-                this.Parent.Parent.Parent.Show();
+                pictures[i].Dispose();
             }
+            this.Parent.Parent.Parent.Show();
         }
 
         /// <summary>
@@ -646,6 +644,8 @@ namespace ScanManage
                 this.bitmap = BitmapUtils.GetGraphicsBmp(this.bindingItems[this.currentIndex].Path);
                 this.pictureBox.Image = this.bitmap;
                 this.tboxImageIndex.Text = (this.currentIndex + 1).ToString();
+                this.lvBindingImages.Items[this.currentIndex].Selected = true;
+                SetUpDownButtonStatus();
                 MessageBox.Show("删除成功", "提示");
             }
             catch (Exception ex)
@@ -669,9 +669,17 @@ namespace ScanManage
                 string path = folderDialog.SelectedPath;
                 string picPath = this.bindingItems[this.currentIndex].Path;
                 // The copy takes the item's Text as the file name. File.Copy without overwrite
-                // throws IOException if that file already exists.
-                System.IO.File.Copy(picPath, path + "\\" + this.bindingItems[this.currentIndex].Text);
-                MessageBox.Show("导出成功", "提示");
+                // fails if that file already exists, and the file there is kept.
+                try
+                {
+                    System.IO.File.Copy(picPath, path + "\\" + this.bindingItems[this.currentIndex].Text);
+                    MessageBox.Show("导出成功", "提示");
+                }
+                catch (Exception ex)
+                {
+                    Console.Write(ex.Message);
+                    MessageBox.Show("导出失败", "提示");
+                }
             }
         }
 
@@ -965,7 +973,6 @@ namespace ScanManage
             // 读取图片
             FileStream fileStream = new FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read, FileShare.ReadWrite);
             Bitmap image = new Bitmap(fileStream);
-            fileStream.Close();
             int left = e.MarginBounds.X;
             int top = e.MarginBounds.Y;
             // The page is stretched from the margin origin to the full page size without keeping
@@ -975,6 +982,9 @@ namespace ScanManage
             Rectangle rectangle = new Rectangle(left, top, width, height);
             // 设置画图
             e.Graphics.DrawImage(image, rectangle, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
+            // The bitmap reads from the stream until it is drawn.
+            image.Dispose();
+            fileStream.Close();
         }
 
         private void btnRecycle_Click(object sender, EventArgs e)
@@ -1051,6 +1061,9 @@ namespace ScanManage
             }
             this.bitmap = BitmapUtils.GetGraphicsBmp(this.bindingItems[0].Path);
             this.pictureBox.Image = this.bitmap;
+            this.currentIndex = 0;
+            this.tboxImageIndex.Text = "1";
+            SetUpDownButtonStatus();
         }
 
         private void btnImgMerge_Click(object sender, EventArgs e)

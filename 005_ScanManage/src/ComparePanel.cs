@@ -382,7 +382,7 @@ namespace ScanManage
             Label label = (Label) sender;
             // The toolbar sits in the bottom 50-pixel row, so the width list opens upward.
             _lineWidthMenuStrip.DefaultDropDownDirection = ToolStripDropDownDirection.AboveRight;
-            _lineWidthMenuStrip.Show(label.Location.X+ 30, panel1.Top + label.Location.Y);
+            _lineWidthMenuStrip.Show(this, label.Location.X+ 30, panel1.Top + label.Location.Y);
         }
 
         private void InitLineWidthContextMenuStrip()

@@ -326,8 +326,9 @@ namespace ScanManage
 				{
 					var tabPage = mainTabCtrl.Controls[i] as TabPage;
 					// The library tab is kept by its title because it has no entry in the tab
-					// model. Every other page stays only while the model still holds its title.
-					if (!tabPage.Text.Equals("图片库") && !tabDataModel.Contains(tabPage.Text))
+					// model. Every other page stays only while the model still holds its title and
+					// data, the keys TabExist matches.
+					if (!tabPage.Text.Equals("图片库") && tabDataModel.GetTabData(tabPage.Text, tabPage.Name) == null)
 					{
 						tabPage.Dispose();
 					}

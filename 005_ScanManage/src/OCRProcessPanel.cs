@@ -59,6 +59,16 @@ namespace ScanManage
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The bitmap first shown stays in the box until a crop replaces it.
+                if (pictureBox.Image != null && pictureBox.Image != image)
+                    pictureBox.Image.Dispose();
+                if (image != null)
+                    image.Dispose();
+                if (memImage != null)
+                    memImage.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -265,7 +275,7 @@ namespace ScanManage
             //识别
             OcrContent ocr = OcrContentConst.Instance.GetOcrContent(imagePath);
             // ocrFilePath stays null until a stored entry exists or one of the recognition buttons
-            // sets it.
+            // or a save sets it.
             if (ocr != null)
             {
                 ocrFilePath = ocr.FilePath;
@@ -436,7 +446,11 @@ namespace ScanManage
                 return;
             }
 
-            //保存至文本文件
+            //保存至文本文件, beside the page as whole-page recognition names it
+            if (ocrFilePath == null)
+            {
+                ocrFilePath = PathUtils.SplitPath(imagePath)[0] + PathUtils.GetName(imagePath) + ".txt";
+            }
             FileStream tempsw1 = new FileStream(ocrFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
             StreamWriter tempsww1 = new StreamWriter(tempsw1, Encoding.Default);
             tempsww1.Write(content);
@@ -537,9 +551,12 @@ namespace ScanManage
         private void InitMemImage(string path)
         {
             // Two separate clones, so cropping and disposing one never touches the other.
-            System.Drawing.Bitmap temp1 = new System.Drawing.Bitmap(BitmapUtils.GetGraphicsBmp(path));
+            System.Drawing.Bitmap loaded = BitmapUtils.GetGraphicsBmp(path);
+            System.Drawing.Bitmap temp1 = new System.Drawing.Bitmap(loaded);
             memImage = (System.Drawing.Bitmap)temp1.Clone();
             image = (System.Drawing.Bitmap)temp1.Clone();
+            loaded.Dispose();
+            temp1.Dispose();
         }
 
         private void clipPanel_Disposed(object sender, EventArgs e)
@@ -590,6 +607,8 @@ namespace ScanManage
 
                 image = (Bitmap)newShowImage.Clone();
                 memImage = (Bitmap)newMemImage.Clone();
+                newShowImage.Dispose();
+                newMemImage.Dispose();
 
                 int newwidth = image.Width;
                 int newheight = image.Height;

@@ -56,9 +56,20 @@ namespace ScanManage
                 return;
             }
 
-            if (CheckSmtp(strHost, Convert.ToInt32(strPort), strUserName, strPsw))
+            int port;
+            if (!int.TryParse(strPort, out port))
+            {
+                MessageBox.Show("端口必须是数字", "提示");
+                return;
+            }
+
+            if (CheckSmtp(strHost, port, strUserName, strPsw))
             {
                 MessageBox.Show("服务器连接成功", "提示");
+            }
+            else
+            {
+                MessageBox.Show("服务器连接失败", "提示");
             }
 
         }
@@ -69,6 +80,8 @@ namespace ScanManage
             {
                 using (var client = new TcpClient(smtpServer, port))
                 {
+                    // A server that never answers ends the test instead of freezing the dialog.
+                    client.ReceiveTimeout = 10000;
                     using (var stream = client.GetStream())
                     {
                         if (!WaiteFor(stream, "220")) return false;
@@ -99,7 +112,7 @@ namespace ScanManage
             readnum = stream.Read(data, 0, data.Length);
             string s = Encoding.Default.GetString(data).Substring(0, readnum);
             Console.WriteLine(s);
-            return s.Substring(0, 3).Equals(strCode);
+            return s.StartsWith(strCode);
         }
 
         private void SendCommand(NetworkStream stream, string strCmd)
@@ -158,6 +171,7 @@ namespace ScanManage
             catch (Exception x)
             {
                 Console.WriteLine(x.Message);
+                MessageBox.Show("保存失败", "提示");
             }
         }
 

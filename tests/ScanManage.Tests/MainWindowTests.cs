@@ -247,11 +247,16 @@ namespace ScanManage.Tests
             {
                 Ui.SetField(typeof(ScanManage.Model.OcrContentConst), "instance", null);
                 OcrTests.Page(Path.Combine(w.Cases, "卷一", "page.jpg"), "HELLO WORLD");
+                Ui.MakeImage(Path.Combine(w.Cases, "卷一", "other.jpg"), 60, 40, Color.White);
                 w.Select("卷一");
                 w.DoubleClick("page.jpg");
                 w.Toolbar("btnOcr");
                 OCRProcessPanel panel = OcrTab(w);
                 TextBox text = Ui.Run(() => (TextBox)Ui.Field(panel, "textBox"));
+                // Text typed before any recognition is saved beside the page.
+                Ui.Run(() => { text.Text = "手写"; Ui.Call(panel, "btnSave_Click", null, EventArgs.Empty); });
+                Assert.Equal("保存成功", Ui.Messages.Last());
+                Assert.Equal("手写", File.ReadAllText(Path.Combine(w.Cases, "卷一", "page.txt")));
                 Ui.Run(() => Ui.Call(panel, "btnOCR_Click", null, EventArgs.Empty));
                 Assert.Contains("HELLO WORLD", Ui.Run(() => text.Text));
                 Ui.Run(() => Ui.Call(panel, "btnSave_Click", null, EventArgs.Empty));
@@ -270,6 +275,15 @@ namespace ScanManage.Tests
                 });
                 Assert.Contains("HELLO", Ui.Run(() => text.Text));
                 Assert.DoesNotContain("WORLD", Ui.Run(() => text.Text));
+
+                // Of two OCR tabs, the one closed goes.
+                w.DoubleClick("other.jpg");
+                w.Toolbar("btnOcr");
+                Func<string[]> ocrTabs = () => Ui.Run(() => w.Tabs.TabPages.Cast<TabPage>().Where(t => t.Text == "OCR").Select(t => t.Name).ToArray());
+                Assert.Equal(2, ocrTabs().Length);
+                string first = ocrTabs()[0];
+                Ui.Run(() => Ui.Call(w.Form, "mainTabCtrl_RemoveTab", null, new Doccamera.Forms.RemoveTabEventArgs("OCR", first)));
+                Assert.Equal(new[] { ocrTabs().Single() }, ocrTabs().Where(t => t != first).ToArray());
             }
         }
 
@@ -342,9 +356,10 @@ namespace ScanManage.Tests
         [Fact]
         public void BindingViewerPagesZoomsDeletesAndExportsThePages()
         {
-            using (Window w = new Window("a.jpg", "b.jpg", "c.jpg"))
+            using (Window w = new Window("a.jpg", "b.jpg", "c.jpg", "d.jpg", "e.jpg"))
             {
                 Bind(w, "a.jpg", "b.jpg", "c.jpg");
+                Bind(w, "d.jpg", "e.jpg");
                 w.DoubleClick("装订1");
                 Assert.Contains("装订浏览", w.TabTitles());
                 BindingViewerPnael viewer = Ui.Run(() => (BindingViewerPnael)w.Tabs.TabPages.Cast<TabPage>().First(t => t.Text == "装订浏览").Controls[0]);
@@ -364,6 +379,7 @@ namespace ScanManage.Tests
                 click("btnScreenWidthSize_Click");
                 Ui.Answer(Ui.Result(DialogResult.Cancel));
                 click("btnFullScreen_Click");
+                Assert.True(Ui.Run(() => viewer.Parent.Parent.Parent.Visible));
 
                 Ui.Answer(Ui.Result(DialogResult.Cancel));
                 click("btnPrint_Click");
@@ -376,12 +392,24 @@ namespace ScanManage.Tests
                 Assert.Equal(2, ScanManage.Model.BindConst.Instance.GetBinding(Path.Combine(w.Cases, "卷一", "装订1")).BindingItems.Count);
                 // The page before the deleted one is shown, and exported.
                 Assert.Equal("1", Ui.Run(() => ((TextBox)Ui.Field(viewer, "tboxImageIndex")).Text));
+                ListView thumbnails = Ui.Run(() => (ListView)Ui.Field(viewer, "lvBindingImages"));
+                Assert.Equal("1", Ui.Run(() => thumbnails.SelectedItems[0].Text));
+                Assert.False(Ui.Run(() => ((Label)Ui.Field(viewer, "btnUp")).Enabled));
                 Ui.Answer(Ui.Choose(outside));
                 click("btnExport_Click");
                 Assert.True(File.Exists(Path.Combine(outside, "a.jpg")));
-                Assert.Equal(new[] { "装订成功", "导出成功", "删除成功", "导出成功" }, Ui.Messages.Where(m => m != "提示").ToArray());
+                Ui.Answer(Ui.Choose(outside));
+                click("btnExport_Click");
+                Assert.Equal(new[] { "装订成功", "装订成功", "导出成功", "删除成功", "导出成功", "导出失败" }, Ui.Messages.Where(m => m != "提示").ToArray());
                 // The full-screen view, the print preview (untitled) and the export folder.
-                Assert.Equal(new[] { "ViewImageFullScreen", "", "Browse For Folder", "Browse For Folder" }, Ui.Dialogs);
+                Assert.Equal(new[] { "ViewImageFullScreen", "", "Browse For Folder", "Browse For Folder", "Browse For Folder" }, Ui.Dialogs);
+
+                // Another binding opens on its first page.
+                click("btnDown_Click");
+                w.DoubleClick("装订2");
+                Assert.Equal(0, Ui.Run(() => (int)Ui.Field(viewer, "currentIndex")));
+                Assert.Equal("1", Ui.Run(() => ((TextBox)Ui.Field(viewer, "tboxImageIndex")).Text));
+                Assert.False(Ui.Run(() => ((Label)Ui.Field(viewer, "btnUp")).Enabled));
 
                 click("btnImageCapture_Click");
                 Assert.Contains("图像采集", w.TabTitles());
@@ -400,8 +428,15 @@ namespace ScanManage.Tests
             using (Process server = Process.Start(new ProcessStartInfo("python3", string.Format("smtp_server.py {0} scanner secret {1}", port, maildir)) { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false }))
             {
                 Thread.Sleep(1000);
-                PathUtils.GetRecyclePath();
+                // The first start makes the settings' folder.
+                string settings = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "NorriZo");
+                if (Directory.Exists(settings))
+                {
+                    Directory.Delete(settings, true);
+                }
                 Ui.SetField(typeof(ScanManage.Model.SmtpInfoXml), "instance", null);
+                Assert.NotNull(ScanManage.Model.SmtpInfoXml.Instance);
+                Directory.CreateDirectory(PathUtils.GetRecyclePath());
                 string page = Ui.MakeImage(Path.Combine(Ui.TempDir(), "page.jpg"), 60, 40, Color.Blue);
                 Ui.Answer(f =>
                 {
@@ -414,6 +449,11 @@ namespace ScanManage.Tests
                         Ui.Find<TextBox>(g, "tbHost").Text = "127.0.0.1";
                         Ui.Find<TextBox>(g, "tbPort").Text = port.ToString();
                         Ui.Find<TextBox>(g, "tbUsername").Text = "scanner";
+                        Ui.Find<TextBox>(g, "tbPsw").Text = "wrong";
+                        Ui.Find<TextBox>(g, "tbPort").Text = "二五";
+                        Ui.Call(g, "button1_Click", null, EventArgs.Empty);
+                        Ui.Find<TextBox>(g, "tbPort").Text = port.ToString();
+                        Ui.Call(g, "button1_Click", null, EventArgs.Empty);
                         Ui.Find<TextBox>(g, "tbPsw").Text = "secret";
                         Ui.Call(g, "btnSave_Click", null, EventArgs.Empty);
                         Ui.Call(g, "button1_Click", null, EventArgs.Empty);
@@ -424,7 +464,7 @@ namespace ScanManage.Tests
                 });
                 Ui.Run(() => new SendEmailDialog(page).ShowDialog());
                 server.Kill();
-                Assert.Equal(new[] { "服务器地址不能为空", "保存成功", "服务器连接成功", "发送成功" }, Ui.Messages);
+                Assert.Equal(new[] { "服务器地址不能为空", "端口必须是数字", "服务器连接失败", "保存成功", "服务器连接成功", "发送成功" }, Ui.Messages);
                 string mail = File.ReadAllText(Directory.GetFiles(maildir).Single());
                 Assert.Contains("someone@example.com", mail);
                 Assert.Contains("page.jpg", mail);
@@ -471,6 +511,16 @@ namespace ScanManage.Tests
                 Thread t2 = new Thread(() => click("lblColor_Click"));
                 t2.Start();
                 Assert.True(t2.Join(20000), "colour");
+                // The width list opens at its button, wherever the window stands.
+                Ui.Run(() =>
+                {
+                    w.Form.Location = new Point(200, 150);
+                    Label width = (Label)Ui.Field(compare, "btnLineWidth");
+                    Ui.Call(compare, "btnLineWidth_Click", width, EventArgs.Empty);
+                    ContextMenuStrip menu = (ContextMenuStrip)Ui.Field(compare, "_lineWidthMenuStrip");
+                    Assert.InRange(menu.Left - width.PointToScreen(Point.Empty).X, 0, 100);
+                    menu.Close();
+                });
                 Ui.Run(() => Ui.Call(compare, "item_Click", ((ContextMenuStrip)Ui.Field(compare, "_lineWidthMenuStrip")).Items[3], EventArgs.Empty));
                 click("btnLine_Click");
                 drag(new Point(20, 20), new Point(120, 20));

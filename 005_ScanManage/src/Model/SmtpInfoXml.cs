@@ -42,6 +42,7 @@ namespace ScanManage.Model
                 rootEl.AppendChild(passwordEl);
                 
                 xmlDoc.AppendChild(rootEl);
+                System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\NorriZo");
                 xmlDoc.Save(xmlFile);
             }
             else
