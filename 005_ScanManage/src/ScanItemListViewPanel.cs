@@ -342,9 +342,8 @@ namespace ScanManage
                 // Close frees only this Process object and leaves the started program running.
                 Process myProcess = new Process();
                 myProcess.StartInfo.FileName = scanItem.FullPath;
-                myProcess.StartInfo.Arguments = "rundll32.exe C://WINDOWS//system32//shimgvw.dll";
                 myProcess.StartInfo.UseShellExecute = true;
-                myProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;//隐藏要打开的窗口
+                myProcess.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                 myProcess.Start();
                 myProcess.Close();     
             }
@@ -392,6 +391,10 @@ namespace ScanManage
                 listView.Items.Clear();
 
                 // A fresh image list drops the thumbnails of the previous directory.
+                if (largeImageList != null)
+                {
+                    largeImageList.Dispose();
+                }
                 largeImageList = new ImageList();
                 largeImageList.ImageSize = new Size(ListViewImageSize.Width, ListViewImageSize.Height);
                 listView.LargeImageList = largeImageList;
@@ -481,11 +484,13 @@ namespace ScanManage
                 }
 
                 ScanDirectory nowDir = scanTreeModel.CurrentSelected;
-                // Index i is shared by ScanItems, the image list and RedrawPhoto. An entry of 1
-                // means the real thumbnail is already drawn.
-                for (int i = index; i < index + numOfOnePage && i < RedrawPhoto.Count; i++)
+                // Index i walks the list; the item's ImageIndex addresses the image list and
+                // RedrawPhoto, which keep their slots when an item is deleted or an image was
+                // left out. An entry of 1 means the real thumbnail is already drawn.
+                for (int i = index; i < index + numOfOnePage && i < numOfItem; i++)
                 {
-                    if (RedrawPhoto[i] == 1)
+                    int slot = listView.Items[i].ImageIndex;
+                    if (RedrawPhoto[slot] == 1)
                     {
                         continue;
                     }
@@ -506,7 +511,7 @@ namespace ScanManage
                     // Pixels outside the fitted rectangle stay transparent.
                     Bitmap newBM = new Bitmap(ListViewImageSize.Width, ListViewImageSize.Height);
 
-                    ScanItem scanItem = nowDir.ScanItems[i];
+                    ScanItem scanItem = scanTreeModel.GetScanItem(listView.Items[i].Text);
 
                     if (scanItem.FType == ScanItem.FileType.Img)
                     {
@@ -516,10 +521,20 @@ namespace ScanManage
                             return;
                         }
 
-                        listView.BeginUpdate();
                         if (File.Exists(scanItem.FullPath))
                         {
-                            Bitmap oldBm = (Bitmap)Bitmap.FromFile(scanItem.FullPath);
+                            Bitmap oldBm;
+                            try
+                            {
+                                oldBm = (Bitmap)Bitmap.FromFile(scanItem.FullPath);
+                            }
+                            catch (Exception ex)
+                            {
+                                // An unreadable file keeps its placeholder; the pass goes on.
+                                Console.WriteLine(ex.Message);
+                                RedrawPhoto[slot] = 1;
+                                continue;
+                            }
                             int width;
                             int height = 0;
                             // Fits the image inside the thumbnail, keeping its aspect ratio.
@@ -542,11 +557,12 @@ namespace ScanManage
                             oldBm.Dispose();
                             // The placeholder is replaced at the same index, so the item's
                             // ImageIndex stays valid.
-                            this.largeImageList.Images[i] = newBM;
+                            listView.BeginUpdate();
+                            this.largeImageList.Images[slot] = newBM;
 
                             listView.EndUpdate();
 
-                            RedrawPhoto[i] = 1;
+                            RedrawPhoto[slot] = 1;
                             // Lets the list repaint and handle input between thumbnails.
                             Application.DoEvents();
                         }

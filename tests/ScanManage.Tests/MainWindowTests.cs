@@ -175,6 +175,47 @@ namespace ScanManage.Tests
         }
 
         [Fact]
+        public void ThumbnailsFollowTheirItemsPastADeletionAndAnUnreadableFile()
+        {
+            using (Window w = new Window("a.jpg", "b.jpg"))
+            {
+                string one = Path.Combine(w.Cases, "卷一");
+                File.WriteAllText(Path.Combine(one, "0.jpg"), "not a picture");
+                Ui.MakeImage(Path.Combine(one, "c.jpg"), 200, 150, Color.Blue);
+                // The list is laid out once, then the folder is opened again and an item deleted
+                // before the thumbnail pass runs.
+                w.Select("卷二");
+                for (int i = 0; i < 5; i++)
+                {
+                    Thread.Sleep(100);
+                    Ui.Run(() => Application.DoEvents());
+                }
+                Ui.Run(() =>
+                {
+                    TreeView tree = (TreeView)Ui.Field(w.Library, "treeView");
+                    tree.SelectedNode = Scanner.FindText(tree.Nodes, "卷一");
+                    w.Items.Items.Cast<ListViewItem>().First(i => i.Text == "a.jpg").Selected = true;
+                    Ui.Call(Ui.Field(w.Library, "itemPanel"), "delItemClick", null, EventArgs.Empty);
+                });
+                Func<string, Color> thumbnail = name => Ui.Run(() =>
+                {
+                    ImageList images = w.Items.LargeImageList;
+                    using (Bitmap b = (Bitmap)images.Images[w.Items.Items.Cast<ListViewItem>().First(i => i.Text == name).ImageIndex])
+                    {
+                        return b.GetPixel(images.ImageSize.Width * 3 / 4, images.ImageSize.Height / 3);
+                    }
+                });
+                for (int i = 0; i < 30 && thumbnail("c.jpg").B < 200; i++)
+                {
+                    Thread.Sleep(100);
+                    Ui.Run(() => Application.DoEvents());
+                }
+                Assert.True(thumbnail("b.jpg").R > 200 && thumbnail("b.jpg").B < 60, thumbnail("b.jpg").ToString());
+                Assert.True(thumbnail("c.jpg").B > 200 && thumbnail("c.jpg").R < 60, thumbnail("c.jpg").ToString());
+            }
+        }
+
+        [Fact]
         public void ToolbarDeletesExportsAndMakesPdfsOfTheCheckedItemsAndShowsTheRecycleBin()
         {
             using (Window w = new Window("a.jpg", "b.jpg", "c.jpg"))
