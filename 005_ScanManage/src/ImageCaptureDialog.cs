@@ -531,8 +531,8 @@ namespace ScanManage
 			this.listViewImages.Items[this.listViewImages.Items.Count - 1].EnsureVisible();
 		}
 		/// <summary>
-		/// The old thumbnail image is removed and the new one is appended at the end of the image
-		/// list. The new item is inserted back at RePhotographIndex.
+		/// The new thumbnail takes the old one's slot in the image list (RePhotographIndex), so the
+		/// other items keep theirs, and the new item takes the old item's place in the list.
 		/// </summary>
 		private void ListViewImageInsert()
 		{
@@ -540,12 +540,17 @@ namespace ScanManage
 			listViewItem.Text = PathUtils.SplitPath(this.RePhotographPath)[1];
 			listViewItem.Name = this.RePhotographPath;
 			Bitmap bitmap = this.BitmapConvert(this.RePhotographPath);
-			this.largeImageList.Images.RemoveAt(this.RePhotographIndex);
-			this.largeImageList.Images.Add(bitmap);
-			listViewItem.ImageIndex = this.largeImageList.Images.Count - 1;
-			this.listViewImages.Items.Insert(this.RePhotographIndex, listViewItem);
+			this.largeImageList.Images[this.RePhotographIndex] = bitmap;
+			listViewItem.ImageIndex = this.RePhotographIndex;
+			ListViewItem oldItem = this.listViewImages.Items[this.RePhotographPath];
+			int position = oldItem == null ? this.listViewImages.Items.Count : oldItem.Index;
+			if (oldItem != null)
+			{
+				this.listViewImages.Items.Remove(oldItem);
+			}
+			this.listViewImages.Items.Insert(position, listViewItem);
 			this.listViewImages.LargeImageList = this.largeImageList;
-			this.listViewImages.Items[this.RePhotographIndex].EnsureVisible();
+			this.listViewImages.Items[position].EnsureVisible();
 		}
 		/// <summary>
 		/// Scales the file to fit ListViewImageSize, keeps its aspect ratio, and centres it on the
@@ -1046,12 +1051,12 @@ namespace ScanManage
 			if (this.IsLinPaiStart)
 			{
 				this.IsLinPaiStart = false;
-				this.btnLinPai.Text = "停止连拍";
+				this.btnLinPai.Text = "连拍";
 				Application.DoEvents();
 				return;
 			}
 			this.IsLinPaiStart = true;
-			this.btnLinPai.Text = "连拍";
+			this.btnLinPai.Text = "停止连拍";
 			Application.DoEvents();
 		}
 		private void tableLayoutPanel1_Paint(object sender, PaintEventArgs e)
@@ -1065,6 +1070,14 @@ namespace ScanManage
 			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
+			}
+			if (disposing && this.USBPort != null)
+			{
+				this.USBPort.USBDeviceRemoved -= this.USBPort_USBDeviceRemoved;
+				if (this.IsHandleCreated)
+				{
+					this.USBPort.RegisterForDeviceChange(false, this.Handle);
+				}
 			}
 			base.Dispose(disposing);
 		}

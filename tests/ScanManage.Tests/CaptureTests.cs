@@ -169,7 +169,20 @@ namespace ScanManage.Tests
             {
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Png.Guid, half.RawFormat.Guid);
             }
-            Assert.Equal(10, Ui.Run(() => ((ListView)Ui.Field(dialog, "listViewImages")).Items.Count));
+            ListView list = Ui.Run(() => (ListView)Ui.Field(dialog, "listViewImages"));
+            Assert.Equal(10, Ui.Run(() => list.Items.Count));
+
+            // A page clicked in the list is shot again in its place.
+            Func<string> items = () => Ui.Run(() => string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => i.Text + ":" + i.ImageIndex)));
+            string shot = items();
+            Ui.Run(() =>
+            {
+                Rectangle item = list.Items[1].Bounds;
+                Ui.Call(dialog, "listViewImages_MouseClick", list, new MouseEventArgs(MouseButtons.Left, 1, item.X + 5, item.Y + 5, 0));
+            });
+            Click(dialog, "rePhoto_Click");
+            Click(dialog, "btnShot_Click");
+            Assert.Equal(shot, items());
             Ui.Run(() => dialog.Dispose());
         }
 
