@@ -654,7 +654,7 @@ namespace ScanManage
 
                     rightNode.Remove();
                 }
-                catch { }
+                catch { MessageBox.Show("删除失败", "提示"); }
             }
         }
         #endregion
@@ -808,7 +808,10 @@ namespace ScanManage
             string nodeCount = FileHandle.GetPathSuffixIndex(listViewPath, PhotoPre); //序列号，防止待插入的序列号覆盖原有的序列号
             strParams.Append(nodeCount);
             strParams.Append("");
-            StartProcess(fileName1, SannerWorkPath, strParams.ToString(), ProcessWindowStyle.Maximized);
+            if (!StartProcess(fileName1, SannerWorkPath, strParams.ToString(), ProcessWindowStyle.Maximized))
+            {
+                return;
+            }
             Thread.Sleep(1000);
             this.Hide();//可以用show/hide,有争议,如果隐藏的话,就要求在调用外部exe结束之后重新显示隐藏窗体,show据说是占用系统资源,哎,看你需求
         }
@@ -859,7 +862,10 @@ namespace ScanManage
             string PhotoInsertPath = FileHandle.GetPathSuffixIndex(listViewPath, PhotoInsertPre);
             //PhotoInsertPath 是原来的文件名，重拍完成之后，换成原来文件名的方式,留着未来参数多了之后使用
             strParams.Append(PhotoInsertPath);
-            StartProcess(fileName1, SannerWorkPath, strParams.ToString(), ProcessWindowStyle.Maximized);
+            if (!StartProcess(fileName1, SannerWorkPath, strParams.ToString(), ProcessWindowStyle.Maximized))
+            {
+                return;
+            }
             Thread.Sleep(1000);
             this.Hide();//可以用show/hide,有争议,如果隐藏的话,就要求在调用外部exe结束之后重新显示隐藏窗体,show据说是占用系统资源,哎,看你需求
             // Tells the next KeyDown to reload just the reshot file instead of the whole folder
@@ -1132,11 +1138,15 @@ namespace ScanManage
             try
             {
                 System.Drawing.Imaging.ImageFormat iformat;
-                // The format comes from the extension. Anything other than PNG or BMP is written
-                // as JPEG, including TIF files.
+                // The format comes from the extension. Anything other than PNG, BMP or TIF is
+                // written as JPEG.
                 if (suffix.ToUpper().Equals("JPG"))
                 {
                     iformat = System.Drawing.Imaging.ImageFormat.Jpeg;
+                }
+                else if (suffix.ToUpper().Equals("TIF"))
+                {
+                    iformat = System.Drawing.Imaging.ImageFormat.Tiff;
                 }
                 else if (suffix.ToUpper().Equals("PNG"))
                 {
@@ -1285,10 +1295,13 @@ namespace ScanManage
             string pathIndexStr = FileHandle.GetPathSuffixIndex(listViewPath, PhotoPre);
             strParams.Append(pathIndexStr);
             strParams.Append("");
-            StartProcess(fileName, SannerWorkPath, strParams.ToString(), ProcessWindowStyle.Maximized);
+            if (!StartProcess(fileName, SannerWorkPath, strParams.ToString(), ProcessWindowStyle.Maximized))
+            {
+                return;
+            }
             Thread.Sleep(1000);
-            // The form stays hidden while the camera program runs. JYScanner_KeyDown is where it
-            // is shown again.
+            // The form stays hidden while the camera program runs, and only when it started.
+            // JYScanner_KeyDown is where it is shown again.
             this.Hide();//可以用show/hide,有争议,如果隐藏的话,就要求在调用外部exe结束之后重新显示隐藏窗体,show据说是占用系统资源,哎,看你需求
         }
         #endregion
@@ -1340,7 +1353,7 @@ namespace ScanManage
                 DoZoomValueChanged(zoomValue);
                 btnCorrect.Focus();
             }
-            catch (Exception ex) { Console.WriteLine(ex.Message); }
+            catch (Exception ex) { Console.WriteLine(ex.Message); MessageBox.Show("矫正失败", "提示"); }
             setBtnStatus(true);
             lp.Dispose();
         }
@@ -1473,6 +1486,11 @@ namespace ScanManage
         /// </summary>
         private void btnRelief_Click(object sender, EventArgs e)
         {
+            if (displayImage == null)
+            {
+                MessageBox.Show("请选择一张图片编辑");
+                return;
+            }
             IsSaveDispImage = true;
             displayImage = BitmapUtils.Relief(displayImage, 128);
             AddImageOperateType(new ImageOperateType(ImageOperateType.OperateType.Relief, "", true));
@@ -2274,7 +2292,7 @@ namespace ScanManage
                         }
                         catch (Exception)
                         {
-
+                            MessageBox.Show("重命名失败", "提示");
                         }
                         // The number advances even when a move failed, so the numbering keeps to
                         // the selection order.
@@ -2306,8 +2324,6 @@ namespace ScanManage
         /// </summary>
         private void btnOneKeyPDF_Click(object sender, EventArgs e)
         {
-            BitmapUtils.ImgCuttingEdge("D:\\1.jpg", 0.02f, 0.01f, 0.02f, 0.01f, "D:\\oup.jpg");
-
             TreeNode selectedNode = treeViewSavePath.SelectedNode;
             //获取当前选中图片的下标
             int selectedSaveDir = -1;
@@ -3154,8 +3170,9 @@ namespace ScanManage
                 string INIpath_pre = AppDomain.CurrentDomain.BaseDirectory + "updateConfig.ini";
                 string updiate_verison = INIHelper.Read("PACKINFO", "Version", INIpath_temp);
                 string pre_verison = INIHelper.Read("PACKINFO", "Version", INIpath_pre);
-                // Versions are compared as strings read from the downloaded ini and the local ini.
-                if (pre_verison.CompareTo(updiate_verison) < 0) //网上的版本高于本地版本
+                // Versions are compared part by part as read from the downloaded ini and the local
+                // ini, so 1.10 is above 1.9.
+                if (new Version(pre_verison).CompareTo(new Version(updiate_verison)) < 0) //网上的版本高于本地版本
                 {
                     string updaterpath = AppDomain.CurrentDomain.BaseDirectory + "Updater.exe";
                     StartProcess(updaterpath, AppDomain.CurrentDomain.BaseDirectory, null, ProcessWindowStyle.Maximized);
@@ -3330,7 +3347,7 @@ namespace ScanManage
                 {
                     string fileName = iot.ParamValue;
                     tmpIamge.Dispose();
-                    tmpIamge = (Bitmap)Image.FromFile(fileName);
+                    tmpIamge = BitmapUtils.GetGraphicsBmp(fileName);
                 }
                 else if (iot.OptType == ImageOperateType.OperateType.PictureType)
                 {

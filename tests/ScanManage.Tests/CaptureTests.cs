@@ -82,6 +82,11 @@ namespace ScanManage.Tests
                 Assert.Equal("2 " + listed + "\\ " + Path.Combine(folder, "IMG_0001.jpg") + " 0001", CameraArguments(out camera));
                 CloseCamera(s, camera);
                 Assert.True(Ui.Run(() => s.Form.Visible));
+
+                // A camera program that does not start leaves the window shown.
+                Ui.SetField(s.Form, "SannerExeFullName", "Missing.exe");
+                s.Handler("btnImageCapture_Click");
+                Assert.True(Ui.Run(() => s.Form.Visible));
             }
         }
 

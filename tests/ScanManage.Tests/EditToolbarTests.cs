@@ -86,11 +86,11 @@ namespace ScanManage.Tests
             {
                 s.Folder("A");
                 s.Start();
-                foreach (string h in new[] { "btnFlipH_Click", "label2_Click", "btnSharpen_Click", "btnUndo_Click", "btnApply_Click", "BtnSize_Click", "btnCorrect_Click", "btnClip_Click", "btnPrint_Click" })
+                foreach (string h in new[] { "btnFlipH_Click", "label2_Click", "btnSharpen_Click", "btnUndo_Click", "btnApply_Click", "BtnSize_Click", "btnCorrect_Click", "btnClip_Click", "btnPrint_Click", "btnRelief_Click" })
                 {
                     s.Handler(h);
                 }
-                Assert.Equal(9, Ui.Messages.FindAll(m => m == "请选择一张图片编辑").Count);
+                Assert.Equal(10, Ui.Messages.FindAll(m => m == "请选择一张图片编辑").Count);
             }
         }
 
