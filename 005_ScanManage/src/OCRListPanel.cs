@@ -149,6 +149,10 @@ namespace ScanManage
 
             }
            
+            if (lvOCR.SmallImageList != null)
+            {
+                lvOCR.SmallImageList.Dispose();
+            }
             lvOCR.SmallImageList = ilSmall;
             lvOCR.EndUpdate();
 

@@ -27,8 +27,15 @@ namespace ScanManage
             foreach (Process process in Process.GetProcessesByName(currentProcess.ProcessName))
             {
                 //如果实例已经存在则忽略当前进程
-                if (process.MainModule.FileName == currentFileName && process.Id != currentProcess.Id)
-                    return process;
+                try
+                {
+                    if (process.MainModule.FileName == currentFileName && process.Id != currentProcess.Id)
+                        return process;
+                }
+                catch (Exception)
+                {
+                    // A process of another user, or an elevated one, cannot be read and is skipped.
+                }
             }
             return null;
         }
@@ -85,8 +92,8 @@ namespace ScanManage
                     return p.MainWindowHandle;
                 }
             }
-            // With no name match, this falls back to the first process in the list.
-            return pro[0].MainWindowHandle;
+            // With no name match there is no window.
+            return IntPtr.Zero;
         }
     }
 }

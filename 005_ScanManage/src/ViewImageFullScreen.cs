@@ -309,7 +309,6 @@ namespace ScanManage
             // width is fitted, the zoom is 36, the height is 360 and the top is 24.
             if (this.bitmap.Width * pictureboxHeight >= pictureboxWidth * bitmap.Height)
             {
-                width = pictureboxWidth;
                 this.zoomValue = pictureboxWidth * 100 / bitmap.Width;
 
                 if (zoomValue > 200)
@@ -321,11 +320,11 @@ namespace ScanManage
                     zoomValue = 20;
                 }
 
+                width = zoomValue * bitmap.Width / 100;
                 height = zoomValue * bitmap.Height / 100;
             }
             else
             {
-                height = pictureboxHeight;
                 this.zoomValue = pictureboxHeight * 100 / bitmap.Height;
 
                 if (zoomValue > 200)
@@ -338,6 +337,7 @@ namespace ScanManage
                 }
 
                 width = zoomValue * bitmap.Width / 100;
+                height = zoomValue * bitmap.Height / 100;
             }
 
             pictureBox.Width = width;

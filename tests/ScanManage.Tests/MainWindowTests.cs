@@ -418,8 +418,11 @@ namespace ScanManage.Tests
                 click("btnZoomout_Click");
                 click("btnScreenSize_Click");
                 click("btnScreenWidthSize_Click");
-                Ui.Answer(Ui.Result(DialogResult.Cancel));
+                // A small page is shown at the highest zoom, its box the page's size times it.
+                Size full = Size.Empty;
+                Ui.Answer(f => { full = ((PictureBox)Ui.Field(f, "pictureBox")).Size; f.DialogResult = DialogResult.Cancel; });
                 click("btnFullScreen_Click");
+                Assert.Equal(new Size(400, 300), full);
                 Assert.True(Ui.Run(() => viewer.Parent.Parent.Parent.Visible));
 
                 Ui.Answer(Ui.Result(DialogResult.Cancel));

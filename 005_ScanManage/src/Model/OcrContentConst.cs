@@ -113,7 +113,7 @@ namespace ScanManage.Model
                 {
                     ocrContents.Remove(ocr);
                 }
-                if(File.Exists(ocr.FilePath)){
+                if(ocr != null && File.Exists(ocr.FilePath)){
                     File.Delete(ocr.FilePath);
                 }
             }

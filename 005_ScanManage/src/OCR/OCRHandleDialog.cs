@@ -197,9 +197,9 @@ namespace ScanManage.OCR
                 Application.DoEvents();
                 SaveFileDialog dialog = new SaveFileDialog();
                 dialog.RestoreDirectory = true;
-                // These codes must stay in step with FileExportFormat: 1 is TXT, 2 is DOCX, 3 is
-                // XLSX and 4 is PDF.
-                if (OutPutType==2)
+                // These codes must stay in step with FileExportFormat: 1 is TXT, 0 and 2 are DOCX,
+                // 3 is XLSX and 4 is PDF.
+                if (OutPutType==2 || OutPutType == 0)
                 {
                     dialog.Filter = "DOCX files(*.docx)|*.docx";
                     dialog.DefaultExt = "docx"; 
@@ -247,6 +247,7 @@ namespace ScanManage.OCR
                     // dialog closes this dialog as well.
                     this.DialogResult = DialogResult.Cancel;
                 }
+                dialog.Dispose();
             }
         }
 
@@ -347,7 +348,7 @@ namespace ScanManage.OCR
                     languageFormat = "ChineseTaiwan,ChinesePRC";
                     break;
                 case 7:
-                    languageFormat = "ChinesePRC,English,ChinesePRC";
+                    languageFormat = "ChinesePRC,English,ChineseTaiwan";
                     break;
                 case 8:
                     languageFormat = "Czech";

@@ -6,9 +6,15 @@ namespace ScanManage.Utils
     public class DllInvoke
     {
         private IntPtr hLib;
+        /// <summary>
+        /// Every loaded library stays loaded while the program runs, since the delegates that
+        /// Invoke hands out point into it after their DllInvoke is no longer held.
+        /// </summary>
+        private static readonly System.Collections.Generic.List<DllInvoke> loaded = new System.Collections.Generic.List<DllInvoke>();
         public DllInvoke(String DLLPath)
         {
             hLib = LoadLibrary(DLLPath);
+            loaded.Add(this);
         }
 
         ~DllInvoke()
