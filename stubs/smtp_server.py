@@ -1,16 +1,26 @@
 #!/usr/bin/env python3
 """Stand-in for the mail server that the SMTP settings dialog tests and 发送邮件 sends through: the
-smallest SMTP server, on loopback, for one account. It answers HELO and EHLO (offering AUTH LOGIN
-and PLAIN), checks the account, and writes each message it receives as N.eml into a folder.
+smallest SMTP server, on loopback, for one account. It answers HELO and EHLO (offering STARTTLS,
+then AUTH LOGIN and PLAIN), takes the account only over TLS, checks it, and writes each message it
+receives as N.eml into a folder. CERT and KEY are the PEM files of its TLS certificate.
 
-    python3 stubs/smtp_server.py PORT USER PASSWORD MAILDIR
+    python3 stubs/smtp_server.py PORT USER PASSWORD MAILDIR CERT KEY
 """
 import base64
 import os
 import socketserver
+import ssl
 import sys
+import warnings
+
+warnings.simplefilter("ignore", DeprecationWarning)
 
 PORT, USER, PASSWORD, MAILDIR = int(sys.argv[1]), sys.argv[2], sys.argv[3], sys.argv[4]
+TLS = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+TLS.load_cert_chain(sys.argv[5], sys.argv[6])
+# Mono's SmtpClient offers TLS 1.0 alone for STARTTLS, so the stand-in takes it too.
+TLS.minimum_version = ssl.TLSVersion.TLSv1
+TLS.set_ciphers("DEFAULT:@SECLEVEL=0")
 
 
 class Session(socketserver.StreamRequestHandler):
@@ -23,6 +33,7 @@ class Session(socketserver.StreamRequestHandler):
     def handle(self):
         self.say("220 localhost stand-in SMTP")
         authed = False
+        secure = False
         while True:
             line = self.read()
             if not line:
@@ -30,7 +41,15 @@ class Session(socketserver.StreamRequestHandler):
             cmd = line.split(" ")[0].upper()
             if cmd == "EHLO":
                 self.say("250-localhost")
-                self.say("250 AUTH LOGIN PLAIN")
+                self.say("250 AUTH LOGIN PLAIN" if secure else "250 STARTTLS")
+            elif cmd == "STARTTLS":
+                self.say("220 Ready to start TLS")
+                self.connection = TLS.wrap_socket(self.connection, server_side=True)
+                self.rfile = self.connection.makefile("rb")
+                self.wfile = self.connection.makefile("wb", buffering=0)
+                secure = True
+            elif cmd == "AUTH" and not secure:
+                self.say("530 Must issue a STARTTLS command first")
             elif cmd == "HELO":
                 self.say("250 localhost")
             elif cmd == "AUTH":

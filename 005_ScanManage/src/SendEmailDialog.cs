@@ -44,6 +44,8 @@ namespace ScanManage
                 using (SmtpClient client = new SmtpClient(smtpInfo.Host, smtpInfo.Port))
                 {
                     message.Attachments.Add(new Attachment(path));
+                    // The account and the message go over TLS, after STARTTLS.
+                    client.EnableSsl = true;
                     client.Credentials = new NetworkCredential(smtpInfo.Username, smtpInfo.Password);
                     client.Send(message);
                 }

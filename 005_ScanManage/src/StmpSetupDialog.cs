@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
@@ -85,14 +87,23 @@ namespace ScanManage
                     using (var stream = client.GetStream())
                     {
                         if (!WaiteFor(stream, "220")) return false;
-                        SendCommand(stream, "HELO 203.0.113.xxx\r\n");
+                        SendCommand(stream, "EHLO 203.0.113.xxx\r\n");
                         if (!WaiteFor(stream, "250")) return false;
-                        SendCommand(stream, "AUTH LOGIN\r\n");
-                        if (!WaiteFor(stream, "334")) return false;
-                        SendCommand(stream, Base64Encode(username) + "\r\n");
-                        if (!WaiteFor(stream, "334")) return false;
-                        SendCommand(stream, Base64Encode(password) + "\r\n");
-                        if (!WaiteFor(stream, "235")) return false;
+                        // The account is sent only over TLS, after STARTTLS, to the checked host.
+                        SendCommand(stream, "STARTTLS\r\n");
+                        if (!WaiteFor(stream, "220")) return false;
+                        using (var tls = new SslStream(stream))
+                        {
+                            tls.AuthenticateAsClient(smtpServer);
+                            SendCommand(tls, "EHLO 203.0.113.xxx\r\n");
+                            if (!WaiteFor(tls, "250")) return false;
+                            SendCommand(tls, "AUTH LOGIN\r\n");
+                            if (!WaiteFor(tls, "334")) return false;
+                            SendCommand(tls, Base64Encode(username) + "\r\n");
+                            if (!WaiteFor(tls, "334")) return false;
+                            SendCommand(tls, Base64Encode(password) + "\r\n");
+                            if (!WaiteFor(tls, "235")) return false;
+                        }
                     }
                 }
             }
@@ -105,17 +116,23 @@ namespace ScanManage
             return true;
         }
 
-        private bool WaiteFor(NetworkStream stream, string strCode)
+        private bool WaiteFor(Stream stream, string strCode)
         {
             int readnum;
             byte[] data = new byte[1024];
-            readnum = stream.Read(data, 0, data.Length);
-            string s = Encoding.Default.GetString(data).Substring(0, readnum);
+            string s = "";
+            // A reply may arrive in pieces and over several lines ("250-..."); its last line has a
+            // space or nothing after the code.
+            do
+            {
+                readnum = stream.Read(data, 0, data.Length);
+                s += Encoding.Default.GetString(data, 0, readnum);
+            } while (readnum > 0 && !System.Text.RegularExpressions.Regex.IsMatch(s, "(^|\n)[0-9]{3}( [^\n]*)?\r?\n$"));
             Console.WriteLine(s);
             return s.StartsWith(strCode);
         }
 
-        private void SendCommand(NetworkStream stream, string strCmd)
+        private void SendCommand(Stream stream, string strCmd)
         {
             byte[] writeBuffer = Encoding.Default.GetBytes(strCmd);
             stream.Write(writeBuffer, 0, writeBuffer.Length);

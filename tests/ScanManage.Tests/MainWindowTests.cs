@@ -469,7 +469,16 @@ namespace ScanManage.Tests
             Scanner.Prepare();
             string maildir = Ui.TempDir();
             int port = new Random().Next(20000, 30000);
-            using (Process server = Process.Start(new ProcessStartInfo("python3", string.Format("smtp_server.py {0} scanner secret {1}", port, maildir)) { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false }))
+            // The server's certificate for this machine, trusted for the test alone.
+            string cert = Path.Combine(maildir, "..", Path.GetFileName(maildir) + ".pem");
+            string key = cert + ".key";
+            Process.Start(new ProcessStartInfo("openssl", string.Format("req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=127.0.0.1 -addext subjectAltName=IP:127.0.0.1 -keyout {0} -out {1}", key, cert)) { UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
+            Process hash = Process.Start(new ProcessStartInfo("openssl", "x509 -hash -noout -in " + cert) { UseShellExecute = false, RedirectStandardOutput = true });
+            string trusted = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".config", ".mono", "new-certs", "Trust", hash.StandardOutput.ReadToEnd().Trim() + ".0");
+            Directory.CreateDirectory(Path.GetDirectoryName(trusted));
+            File.Copy(cert, trusted, true);
+            using (Process server = Process.Start(new ProcessStartInfo("python3", string.Format("smtp_server.py {0} scanner secret {1} {2} {3}", port, maildir, cert, key)) { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false }))
+            try
             {
                 Thread.Sleep(1000);
                 // The first start makes the settings' folder.
@@ -505,6 +514,11 @@ namespace ScanManage.Tests
                     });
                     Ui.Find<Button>(f, "btnSetup").PerformClick();
                     Ui.Find<Button>(f, "btnSend").PerformClick();
+                    // A failed send leaves the dialog open: the test closes it and fails.
+                    if (f.DialogResult == DialogResult.None)
+                    {
+                        f.DialogResult = DialogResult.Cancel;
+                    }
                 });
                 Ui.Run(() => new SendEmailDialog(page).ShowDialog());
                 server.Kill();
@@ -515,6 +529,10 @@ namespace ScanManage.Tests
                 Ui.SetField(typeof(ScanManage.Model.SmtpInfoXml), "instance", null);
                 Assert.Equal("secret", ScanManage.Model.SmtpInfoXml.Instance.SmtpInfo.Password);
                 Assert.DoesNotContain("secret", File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "NorriZo", "smtp.xml")));
+            }
+            finally
+            {
+                File.Delete(trusted);
             }
         }
 
