@@ -23,8 +23,7 @@ namespace DrawPanel
             // The cursor is built from an icon handle of a bitmap copy. The copy is kept and
             // disposed in DrawPanel_Disposed, with the cursor.
             using (Icon eraser = Resource.eraser)
-            using (Bitmap eraserBmp = eraser.ToBitmap())
-                this._eraserBmp = (Bitmap)eraserBmp.Clone();
+                this._eraserBmp = eraser.ToBitmap();
             this._earserCursor = new Cursor(this._eraserBmp.GetHicon());
 
             this.Disposed += new EventHandler(DrawPanel_Disposed);

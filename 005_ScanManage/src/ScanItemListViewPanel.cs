@@ -483,7 +483,6 @@ namespace ScanManage
                     }
                 }
 
-                ScanDirectory nowDir = scanTreeModel.CurrentSelected;
                 // Index i walks the list; the item's ImageIndex addresses the image list and
                 // RedrawPhoto, which keep their slots when an item is deleted or an image was
                 // left out. An entry of 1 means the real thumbnail is already drawn.
