@@ -44,13 +44,13 @@ namespace Doccamera.Forms
         {
             Graphics g = e.Graphics;
             Rectangle r = GetTabRect(e.Index);
-            string s1 = TabPages[e.Index].Text;
+            string tabText = TabPages[e.Index].Text;
 
             // draw selected tab
             if (e.State == DrawItemState.Selected)
             {
-                Color bc = Color.FromArgb(109, 121, 141);
-                using (SolidBrush br = new SolidBrush(bc))
+                Color backColor = Color.FromArgb(109, 121, 141);
+                using (SolidBrush br = new SolidBrush(backColor))
                     g.FillRectangle(br, r);
 
                 // A tab with no matching list entry, or a null entry, is drawn without an icon.
@@ -61,12 +61,12 @@ namespace Doccamera.Forms
                         g.DrawImage(image, new System.Drawing.Point(r.X + 4, r.Y + 6));
                 }
                 using (SolidBrush textBrush = new SolidBrush(Color.White))
-                    g.DrawString(s1, this.Font, textBrush, new PointF(r.X + 22, r.Y + 6));
+                    g.DrawString(tabText, this.Font, textBrush, new PointF(r.X + 22, r.Y + 6));
             }
             else
             {
-                Color bc = Color.FromArgb(244, 244, 244);
-                using (SolidBrush br = new SolidBrush(bc))
+                Color backColor = Color.FromArgb(244, 244, 244);
+                using (SolidBrush br = new SolidBrush(backColor))
                     g.FillRectangle(br, r);
 
                 if (unselectImageList.Count >= (e.Index + 1))
@@ -76,7 +76,7 @@ namespace Doccamera.Forms
                         g.DrawImage(image, new System.Drawing.Point(r.X + 4, r.Y + 6));
                 }
                 using (SolidBrush textBrush = new SolidBrush(Color.Black))
-                    g.DrawString(s1, this.Font, textBrush, new PointF(r.X + 22, r.Y + 6));
+                    g.DrawString(tabText, this.Font, textBrush, new PointF(r.X + 22, r.Y + 6));
             }
 
             // The first tab never gets a close button and can never be closed.
@@ -90,7 +90,6 @@ namespace Doccamera.Forms
         {
             Point clickPoint = e.Location;
             Rectangle r = GetTabRect(SelectedIndex);
-            string s1 = TabPages[SelectedIndex].Text;
             if (SelectedIndex != 0)
             {
                 // This must match where the close image is drawn in OnDrawItem (x+102, y+6). Only
@@ -119,7 +118,7 @@ namespace Doccamera.Forms
             {
                 Point clickPoint = e.Location;
                 Rectangle r = GetTabRect(SelectedIndex);
-                string s1 = this.SelectedTab.Text;
+                string tabTitle = this.SelectedTab.Text;
                 if (SelectedIndex != 0)
                 {
                     Rectangle rClose = new Rectangle(r.X + 102, r.Y + 6, 16, 13);
@@ -129,7 +128,7 @@ namespace Doccamera.Forms
                             return;
 
                         // 移除当前的 tabpage
-                        string val = this.SelectedTab.Name;
+                        string tabData = this.SelectedTab.Name;
                         TabPage oTabPage = this.SelectedTab;
                         int removedIndex = SelectedIndex;
                         TabPages.Remove(oTabPage);
@@ -137,10 +136,10 @@ namespace Doccamera.Forms
                         // This is raised after the page has left TabPages but before it and its
                         // controls are disposed. TabData carries the page's Name, not its text.
                         if (RemoveTab != null)
-                            RemoveTab(this, new RemoveTabEventArgs(s1, val));
+                            RemoveTab(this, new RemoveTabEventArgs(tabTitle, tabData));
 
-                        int i = oTabPage.Controls.Count;
-                        for (int ii = i - 1; ii >= 0; ii--)
+                        int count = oTabPage.Controls.Count;
+                        for (int i = count - 1; i >= 0; i--)
                         {
                             // Disposing a child control takes it out of oTabPage.Controls, so
                             // index 0 is always the next one left. The count is read once before
