@@ -97,13 +97,13 @@ namespace ScanManage.Draw
             IntPtr destPtr = destData.Scan0;
 
             int srcBytes = srcData.Stride * srcH;
-            byte[] srcgrayValues = new byte[srcBytes];
+            byte[] srcValues = new byte[srcBytes];
             int destBytes = destData.Stride * destH;
-            byte[] destrgbValues = new byte[destBytes];
+            byte[] destValues = new byte[destBytes];
 
             //将图片数据Copy到数组
-            System.Runtime.InteropServices.Marshal.Copy(srcPtr, srcgrayValues, 0, srcBytes);
-            System.Runtime.InteropServices.Marshal.Copy(destPtr, destrgbValues, 0, destBytes);
+            System.Runtime.InteropServices.Marshal.Copy(srcPtr, srcValues, 0, srcBytes);
+            System.Runtime.InteropServices.Marshal.Copy(destPtr, destValues, 0, destBytes);
 
             // Four bytes per pixel in 32bppArgb, so x counts bytes and the overlay window spans
             // offsetX*4 up to offsetX*4 + destW*4.
@@ -115,12 +115,12 @@ namespace ScanManage.Draw
                     // Each byte inside the overlay rectangle is combined with the overlay byte at
                     // the same relative position; bytes outside keep the source value.
                     if (y >= offsetY && y < offsetY + destH && x >= offsetX * 4 && x < offsetX * 4 + destW * 4)
-                        srcgrayValues[y * srcData.Stride + x] = (byte)(srcgrayValues[y * srcData.Stride + x] & destrgbValues[(y - offsetY) * destData.Stride + (x - offsetX * 4)]);
+                        srcValues[y * srcData.Stride + x] = (byte)(srcValues[y * srcData.Stride + x] & destValues[(y - offsetY) * destData.Stride + (x - offsetX * 4)]);
                 }
             }
 
             //将数组Copy回图片
-            System.Runtime.InteropServices.Marshal.Copy(srcgrayValues, 0, srcPtr, srcBytes);
+            System.Runtime.InteropServices.Marshal.Copy(srcValues, 0, srcPtr, srcBytes);
 
             bmpOut.UnlockBits(srcData);
             destBmp.UnlockBits(destData);
@@ -157,13 +157,13 @@ namespace ScanManage.Draw
             IntPtr destPtr = destData.Scan0;
 
             int srcBytes = srcData.Stride * srcH;
-            byte[] srcgrayValues = new byte[srcBytes];
+            byte[] srcValues = new byte[srcBytes];
             int destBytes = destData.Stride * destH;
-            byte[] destrgbValues = new byte[destBytes];
+            byte[] destValues = new byte[destBytes];
 
             //将图片数据Copy到数组
-            System.Runtime.InteropServices.Marshal.Copy(srcPtr, srcgrayValues, 0, srcBytes);
-            System.Runtime.InteropServices.Marshal.Copy(destPtr, destrgbValues, 0, destBytes);
+            System.Runtime.InteropServices.Marshal.Copy(srcPtr, srcValues, 0, srcBytes);
+            System.Runtime.InteropServices.Marshal.Copy(destPtr, destValues, 0, destBytes);
 
             int w = srcW * 4;
             for (int y = 0; y < srcH; y++)
@@ -171,12 +171,12 @@ namespace ScanManage.Draw
                 for (int x = 0; x < w; x++)
                 {
                     if (y >= offsetY && y < offsetY + destH && x >= offsetX * 4 && x < offsetX * 4 + destW * 4)
-                        srcgrayValues[y * srcData.Stride + x] = (byte)(srcgrayValues[y * srcData.Stride + x] | destrgbValues[(y - offsetY) * destData.Stride + (x - offsetX * 4)]);
+                        srcValues[y * srcData.Stride + x] = (byte)(srcValues[y * srcData.Stride + x] | destValues[(y - offsetY) * destData.Stride + (x - offsetX * 4)]);
                 }
             }
 
             //将数组Copy回图片
-            System.Runtime.InteropServices.Marshal.Copy(srcgrayValues, 0, srcPtr, srcBytes);
+            System.Runtime.InteropServices.Marshal.Copy(srcValues, 0, srcPtr, srcBytes);
 
             bmpOut.UnlockBits(srcData);
             destBmp.UnlockBits(destData);
