@@ -142,31 +142,31 @@ namespace DrawPanel.ShapeObj
       
         protected override System.Drawing.Rectangle ComputeBounds()
         {
-            var point1 = new Point();
-            var point2 = new Point();
-            var point3 = new Point();
-            var point4 = new Point();
+            var topPoint = new Point();
+            var bottomPoint = new Point();
+            var leftPoint = new Point();
+            var rightPoint = new Point();
 
 
             var first = true;
             foreach (var p in _points)
             {
                 // The first point sets all four extremes, so a point at the origin counts too.
-                if (first || point1.Y > p.Y)
+                if (first || topPoint.Y > p.Y)
                 {
-                    point1 = p;
+                    topPoint = p;
                 }
-                if (first || point2.Y < p.Y)
+                if (first || bottomPoint.Y < p.Y)
                 {
-                    point2 = p;
+                    bottomPoint = p;
                 }
-                if (first || point3.X > p.X)
+                if (first || leftPoint.X > p.X)
                 {
-                    point3 = p;
+                    leftPoint = p;
                 }
-                if (first || point4.X < p.X)
+                if (first || rightPoint.X < p.X)
                 {
-                    point4 = p;
+                    rightPoint = p;
                 }
                 first = false;
             }
@@ -184,9 +184,9 @@ namespace DrawPanel.ShapeObj
             }
             // The origin is set here as a side effect that DrawShapeBitmap later uses to offset
             // points.
-            _originPoint = new Point(point3.X - radius, point1.Y - radius);
+            _originPoint = new Point(leftPoint.X - radius, topPoint.Y - radius);
             // Example: x from 10 to 50, y from 20 to 30, width 4 gives (7,17,46,16).
-            return new Rectangle(point3.X - radius, point1.Y - radius, point4.X - point3.X + 2 * radius, point2.Y - point1.Y + 2 * radius);
+            return new Rectangle(leftPoint.X - radius, topPoint.Y - radius, rightPoint.X - leftPoint.X + 2 * radius, bottomPoint.Y - topPoint.Y + 2 * radius);
         }
 
 

@@ -149,9 +149,9 @@ namespace DrawPanel
                 return;
             }
             var tmpzoom = _zoomValue;
-            int Num = e.Delta;  //获取滚轮滚动值 
+            int delta = e.Delta;  //获取滚轮滚动值 
             decimal deciZoom = new decimal(0);
-            if (Num > 0)
+            if (delta > 0)
             {
                 // Each notch changes zoom by a tenth of its current value, rounded with decimal's
                 // default round-to-even. 100 goes to 110, then 121, while 25 rises by only 2
@@ -163,7 +163,7 @@ namespace DrawPanel
                     _zoomValue = 800;
                 }
             }
-            else if (Num < 0)
+            else if (delta < 0)
             {
                 deciZoom = Math.Round(new decimal(_zoomValue) / new decimal(10));
                 _zoomValue = _zoomValue - Convert.ToInt32(deciZoom);
