@@ -15,7 +15,7 @@ namespace Doccamera.Forms
         /// Half of the 6-pixel handle size, so each handle is centred on its anchor point. A corner
         /// at (100,50) gets the handle (97,47,6,6).
         /// </summary>
-        private const int pos = 3;
+        private const int halfCapSize = 3;
         #endregion
 
         #region  Private variable
@@ -52,21 +52,21 @@ namespace Doccamera.Forms
             // Handles run clockwise from the top-left: 0 top-left, 1 top-middle, 2 top-right, 3
             // right-middle, 4 bottom-right, 5 bottom-middle, 6 bottom-left, 7 left-middle. Resize
             // and the panel's cursor choice both depend on this order.
-            capRects[0] = new Rectangle(mainRect.X - pos, mainRect.Y - pos, 6, 6);
+            capRects[0] = new Rectangle(mainRect.X - halfCapSize, mainRect.Y - halfCapSize, 6, 6);
 
-            capRects[1] = new Rectangle(mainRect.X - pos + mainRect.Width / 2, mainRect.Y - pos, 6, 6);
+            capRects[1] = new Rectangle(mainRect.X - halfCapSize + mainRect.Width / 2, mainRect.Y - halfCapSize, 6, 6);
 
-            capRects[2] = new Rectangle(mainRect.X - pos + mainRect.Width, mainRect.Y - pos, 6, 6);
+            capRects[2] = new Rectangle(mainRect.X - halfCapSize + mainRect.Width, mainRect.Y - halfCapSize, 6, 6);
 
-            capRects[3] = new Rectangle(mainRect.X - pos + mainRect.Width, mainRect.Y - pos + mainRect.Height / 2, 6, 6);
+            capRects[3] = new Rectangle(mainRect.X - halfCapSize + mainRect.Width, mainRect.Y - halfCapSize + mainRect.Height / 2, 6, 6);
 
-            capRects[4] = new Rectangle(mainRect.X - pos + mainRect.Width, mainRect.Y - pos + mainRect.Height, 6, 6);
+            capRects[4] = new Rectangle(mainRect.X - halfCapSize + mainRect.Width, mainRect.Y - halfCapSize + mainRect.Height, 6, 6);
 
-            capRects[5] = new Rectangle(mainRect.X - pos + mainRect.Width / 2, mainRect.Y - pos + mainRect.Height, 6, 6);
+            capRects[5] = new Rectangle(mainRect.X - halfCapSize + mainRect.Width / 2, mainRect.Y - halfCapSize + mainRect.Height, 6, 6);
 
-            capRects[6] = new Rectangle(mainRect.X - pos, mainRect.Y - pos + mainRect.Height, 6, 6);
+            capRects[6] = new Rectangle(mainRect.X - halfCapSize, mainRect.Y - halfCapSize + mainRect.Height, 6, 6);
 
-            capRects[7] = new Rectangle(mainRect.X - pos, mainRect.Y - pos + mainRect.Height / 2, 6, 6);
+            capRects[7] = new Rectangle(mainRect.X - halfCapSize, mainRect.Y - halfCapSize + mainRect.Height / 2, 6, 6);
         }
 
         /// <summary>
