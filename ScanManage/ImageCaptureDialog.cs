@@ -231,54 +231,54 @@ namespace ScanManage
 		{
 			FileHandle.DeleteFile(this.strSavePath);
 			this.listViewImages.Clear();
-			bool flag = false;
-			string text = "";
-			string text2 = PathUtils.SplitPath(this.strSavePath)[0];
+			bool saved = false;
+			string imagePath = "";
+			string folder = PathUtils.SplitPath(this.strSavePath)[0];
 			string name = PathUtils.GetName(this.strSavePath);
 			// For colour images the format combo picks the encoder. Grey and black-and-white are
 			// always written as .jpg, whatever format is selected.
-			if (1 == (int)this.ImageColor)
+			if (1 == this.ImageColor)
 			{
-				if (1 == (int)this.ImageType)
+				if (1 == this.ImageType)
 				{
-					flag = this.axDoccameraOcx.bSaveJPG(text2, name);
-					text = text2 + "\\" + name + ".jpg";
+					saved = this.axDoccameraOcx.bSaveJPG(folder, name);
+					imagePath = folder + "\\" + name + ".jpg";
 				}
-				else if (2 == (int)this.ImageType)
+				else if (2 == this.ImageType)
 				{
-					flag = this.axDoccameraOcx.bSavePNG(text2, name);
-					text = text2 + "\\" + name + ".png";
+					saved = this.axDoccameraOcx.bSavePNG(folder, name);
+					imagePath = folder + "\\" + name + ".png";
 				}
-				else if (3 == (int)this.ImageType)
+				else if (3 == this.ImageType)
 				{
-					flag = this.axDoccameraOcx.bSaveBMP(text2, name);
-					text = text2 + "\\" + name + ".bmp";
+					saved = this.axDoccameraOcx.bSaveBMP(folder, name);
+					imagePath = folder + "\\" + name + ".bmp";
 				}
-				else if (4 == (int)this.ImageType)
+				else if (4 == this.ImageType)
 				{
-					flag = this.axDoccameraOcx.bSaveTIF(text2, name);
-					text = text2 + "\\" + name + ".tif";
+					saved = this.axDoccameraOcx.bSaveTIF(folder, name);
+					imagePath = folder + "\\" + name + ".tif";
 				}
 			}
 			else
 			{
-				if (2 == (int)this.ImageColor)
+				if (2 == this.ImageColor)
 				{
-					flag = this.axDoccameraOcx.bSaveGray(text2, name);
-					text = text2 + "\\" + name + ".jpg";
+					saved = this.axDoccameraOcx.bSaveGray(folder, name);
+					imagePath = folder + "\\" + name + ".jpg";
 				}
 				else
 				{
-					if (3 == (int)this.ImageColor)
+					if (3 == this.ImageColor)
 					{
-						flag = this.axDoccameraOcx.bSaveTifJPG(text2, name);
-						text = text2 + "\\" + name + ".jpg";
+						saved = this.axDoccameraOcx.bSaveTifJPG(folder, name);
+						imagePath = folder + "\\" + name + ".jpg";
 					}
 				}
 			}
-			if (flag && File.Exists(text))
+			if (saved && File.Exists(imagePath))
 			{
-				this.ListViewImage_Add(text);
+				this.ListViewImage_Add(imagePath);
 			}
 		}
 		/// <summary>
@@ -291,21 +291,20 @@ namespace ScanManage
 		{
 			DirectoryInfo directoryInfo = new DirectoryInfo(fullPath);
 			FileInfo[] files = directoryInfo.GetFiles();
-			int num = 0;
-			FileInfo[] array = files;
-			for (int i = 0; i < array.Length; i++)
+			int maxIndex = 0;
+			for (int i = 0; i < files.Length; i++)
 			{
-				FileInfo fileInfo = array[i];
+				FileInfo fileInfo = files[i];
 				string name = PathUtils.GetName(fileInfo.FullName);
 				if (name.StartsWith(this.pre))
 				{
 					string value = name.Substring(this.pre.Length);
 					try
 					{
-						int num2 = Convert.ToInt32(value);
-						if (num2 > num)
+						int index = Convert.ToInt32(value);
+						if (index > maxIndex)
 						{
-							num = num2;
+							maxIndex = index;
 						}
 					}
 					catch (Exception)
@@ -313,8 +312,8 @@ namespace ScanManage
 					}
 				}
 			}
-			num++;
-			return num.ToString().PadLeft(4, '0');
+			maxIndex++;
+			return maxIndex.ToString().PadLeft(4, '0');
 		}
 		/// <summary>
 		/// New shot: the file name is pre plus the next sequence number, so earlier files are never
@@ -322,59 +321,59 @@ namespace ScanManage
 		/// </summary>
 		private void Photograph()
 		{
-			bool flag = false;
-			string text = "";
-			string text2 = this.strSavePath + "\\";
-			string text3 = this.pre + this.GetSuffixIndex(this.strSavePath);
-			if (1 == (int)this.ImageColor)
+			bool saved = false;
+			string imagePath = "";
+			string folder = this.strSavePath + "\\";
+			string name = this.pre + this.GetSuffixIndex(this.strSavePath);
+			if (1 == this.ImageColor)
 			{
-				if (1 == (int)this.ImageType)
+				if (1 == this.ImageType)
 				{
-					flag = this.axDoccameraOcx.bSaveJPG(text2, text3);
-					text = text2 + "\\" + text3 + ".jpg";
+					saved = this.axDoccameraOcx.bSaveJPG(folder, name);
+					imagePath = folder + "\\" + name + ".jpg";
 				}
-				else if (2 == (int)this.ImageType)
+				else if (2 == this.ImageType)
 				{
-					flag = this.axDoccameraOcx.bSavePNG(text2, text3);
-					text = text2 + "\\" + text3 + ".png";
+					saved = this.axDoccameraOcx.bSavePNG(folder, name);
+					imagePath = folder + "\\" + name + ".png";
 				}
-				else if (3 == (int)this.ImageType)
+				else if (3 == this.ImageType)
 				{
-					flag = this.axDoccameraOcx.bSaveBMP(text2, text3);
-					text = text2 + "\\" + text3 + ".bmp";
+					saved = this.axDoccameraOcx.bSaveBMP(folder, name);
+					imagePath = folder + "\\" + name + ".bmp";
 				}
-				else if (4 == (int)this.ImageType)
+				else if (4 == this.ImageType)
 				{
-					flag = this.axDoccameraOcx.bSaveTIF(text2, text3);
-					text = text2 + "\\" + text3 + ".tif";
+					saved = this.axDoccameraOcx.bSaveTIF(folder, name);
+					imagePath = folder + "\\" + name + ".tif";
 				}
 			}
 			else
 			{
-				if (2 == (int)this.ImageColor)
+				if (2 == this.ImageColor)
 				{
-					flag = this.axDoccameraOcx.bSaveGray(text2, text3);
-					text = text2 + "\\" + text3 + ".jpg";
+					saved = this.axDoccameraOcx.bSaveGray(folder, name);
+					imagePath = folder + "\\" + name + ".jpg";
 				}
 				else
 				{
-					if (3 == (int)this.ImageColor)
+					if (3 == this.ImageColor)
 					{
-						flag = this.axDoccameraOcx.bSaveTifJPG(text2, text3);
-						text = text2 + "\\" + text3 + ".jpg";
+						saved = this.axDoccameraOcx.bSaveTifJPG(folder, name);
+						imagePath = folder + "\\" + name + ".jpg";
 					}
 				}
 			}
-			if (flag)
+			if (saved)
 			{
 				// Document type 1 lists the saved file itself.
 				if (this.DocType == 1)
 				{
-					string text4 = text2 + "\\J" + text3 + PathUtils.GetSuffix(text);
-					this.SinglePageHandle(text, text4);
-					if (File.Exists(text))
+					string outPath = folder + "\\J" + name + PathUtils.GetSuffix(imagePath);
+					this.SinglePageHandle(imagePath, outPath);
+					if (File.Exists(imagePath))
 					{
-						this.ListViewImage_Add(text);
+						this.ListViewImage_Add(imagePath);
 						return;
 					}
 				}
@@ -384,28 +383,16 @@ namespace ScanManage
 					// Each half is listed only if the splitter actually created it.
 					if (this.DocType == 2)
 					{
-						string text5 = string.Concat(new string[]
+						string leftPath = folder + name + "_1." + PathUtils.GetSuffix(imagePath);
+						string rightPath = folder + name + "_2." + PathUtils.GetSuffix(imagePath);
+						this.DoublePageHandle(imagePath, leftPath, rightPath);
+						if (File.Exists(leftPath))
 						{
-							text2,
-							text3,
-							"_1.",
-							PathUtils.GetSuffix(text)
-						});
-						string text6 = string.Concat(new string[]
-						{
-							text2,
-							text3,
-							"_2.",
-							PathUtils.GetSuffix(text)
-						});
-						this.DoublePageHandle(text, text5, text6);
-						if (File.Exists(text5))
-						{
-							this.ListViewImage_Add(text5);
+							this.ListViewImage_Add(leftPath);
 						}
-						if (File.Exists(text6))
+						if (File.Exists(rightPath))
 						{
-							this.ListViewImage_Add(text6);
+							this.ListViewImage_Add(rightPath);
 							return;
 						}
 					}
@@ -413,9 +400,9 @@ namespace ScanManage
 					{
 						// Only types 1 to 3 reach the list. Types 4 to 8 are saved to disk but get
 						// no thumbnail.
-						if (this.DocType == 3 && File.Exists(text))
+						if (this.DocType == 3 && File.Exists(imagePath))
 						{
-							this.ListViewImage_Add(text);
+							this.ListViewImage_Add(imagePath);
 						}
 					}
 				}
@@ -441,43 +428,43 @@ namespace ScanManage
 			// current format matches the original one.
 			if (2 == this.IsRePhotograph)
 			{
-				bool flag = false;
-				string text = PathUtils.SplitPath(this.RePhotographPath)[0];
+				bool saved = false;
+				string folder = PathUtils.SplitPath(this.RePhotographPath)[0];
 				string name = PathUtils.GetName(this.RePhotographPath);
-				if (1 == (int)this.ImageColor)
+				if (1 == this.ImageColor)
 				{
-					if (1 == (int)this.ImageType)
+					if (1 == this.ImageType)
 					{
-						flag = this.axDoccameraOcx.bSaveJPG(text, name);
+						saved = this.axDoccameraOcx.bSaveJPG(folder, name);
 					}
-					else if (2 == (int)this.ImageType)
+					else if (2 == this.ImageType)
 					{
-						flag = this.axDoccameraOcx.bSavePNG(text, name);
+						saved = this.axDoccameraOcx.bSavePNG(folder, name);
 					}
-					else if (3 == (int)this.ImageType)
+					else if (3 == this.ImageType)
 					{
-						flag = this.axDoccameraOcx.bSaveBMP(text, name);
+						saved = this.axDoccameraOcx.bSaveBMP(folder, name);
 					}
-					else if (4 == (int)this.ImageType)
+					else if (4 == this.ImageType)
 					{
-						flag = this.axDoccameraOcx.bSaveTIF(text, name);
+						saved = this.axDoccameraOcx.bSaveTIF(folder, name);
 					}
 				}
 				else
 				{
-					if (2 == (int)this.ImageColor)
+					if (2 == this.ImageColor)
 					{
-						flag = this.axDoccameraOcx.bSaveGray(text, name);
+						saved = this.axDoccameraOcx.bSaveGray(folder, name);
 					}
 					else
 					{
-						if (3 == (int)this.ImageColor)
+						if (3 == this.ImageColor)
 						{
-							flag = this.axDoccameraOcx.bSaveTifJPG(text, name);
+							saved = this.axDoccameraOcx.bSaveTifJPG(folder, name);
 						}
 					}
 				}
-				if (flag)
+				if (saved)
 				{
 					this.ListViewImageInsert();
 				}
@@ -493,26 +480,26 @@ namespace ScanManage
 			listViewItem.Text = si.Text;
 			listViewItem.Name = si.FullPath;
 			Bitmap bitmap = (Bitmap)Image.FromFile(si.FullPath);
-			Bitmap bitmap2 = new Bitmap(ListViewImageSize.Width, ListViewImageSize.Height);
+			Bitmap thumbnail = new Bitmap(ListViewImageSize.Width, ListViewImageSize.Height);
 			int width;
-			int num = 0;
+			int height = 0;
 			// The ratios are compared by cross-multiplying to avoid a division. A wider source is
 			// fitted to the thumbnail's width, and a taller one to its height.
 			if (bitmap.Width * ListViewImageSize.Height >= bitmap.Height * ListViewImageSize.Width)
 			{
 				width = ListViewImageSize.Width;
-				num = ListViewImageSize.Width * bitmap.Height / bitmap.Width;
+				height = ListViewImageSize.Width * bitmap.Height / bitmap.Width;
 			}
 			else
 			{
 				width = bitmap.Width * ListViewImageSize.Height / bitmap.Height;
-				num = ListViewImageSize.Height;
+				height = ListViewImageSize.Height;
 			}
-			Graphics graphics = Graphics.FromImage(bitmap2);
-			graphics.DrawImage(bitmap, new Rectangle(0, 0, width, num), new Rectangle(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel);
+			Graphics graphics = Graphics.FromImage(thumbnail);
+			graphics.DrawImage(bitmap, new Rectangle(0, 0, width, height), new Rectangle(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel);
 			graphics.Dispose();
 			bitmap.Dispose();
-			this.largeImageList.Images.Add(bitmap2);
+			this.largeImageList.Images.Add(thumbnail);
 			listViewItem.ImageIndex = this.largeImageList.Images.Count - 1;
 			this.listViewImages.Items.Add(listViewItem);
 			this.listViewImages.LargeImageList = this.largeImageList;
@@ -560,30 +547,30 @@ namespace ScanManage
 		private Bitmap BitmapConvert(string path)
 		{
 			Bitmap bitmap = BitmapUtils.GetGraphicsBmp(path);
-			Bitmap bitmap2 = new Bitmap(ListViewImageSize.Width, ListViewImageSize.Height);
-			int num = 0;
+			Bitmap thumbnail = new Bitmap(ListViewImageSize.Width, ListViewImageSize.Height);
+			int top = 0;
 			int width;
-			int num2;
-			int num3;
+			int height;
+			int left;
 			if (bitmap.Width * ListViewImageSize.Height >= bitmap.Height * ListViewImageSize.Width)
 			{
 				width = ListViewImageSize.Width;
-				num3 = 0;
-				num2 = ListViewImageSize.Width * bitmap.Height / bitmap.Width;
-				num = (ListViewImageSize.Height - num2) / 2;
+				left = 0;
+				height = ListViewImageSize.Width * bitmap.Height / bitmap.Width;
+				top = (ListViewImageSize.Height - height) / 2;
 			}
 			else
 			{
 				width = bitmap.Width * ListViewImageSize.Height / bitmap.Height;
-				num3 = (ListViewImageSize.Width - width) / 2;
-				num2 = ListViewImageSize.Height;
-				num = 0;
+				left = (ListViewImageSize.Width - width) / 2;
+				height = ListViewImageSize.Height;
+				top = 0;
 			}
-			Graphics graphics = Graphics.FromImage(bitmap2);
-			graphics.DrawImage(bitmap, new Rectangle(num3, num, width, num2), new Rectangle(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel);
+			Graphics graphics = Graphics.FromImage(thumbnail);
+			graphics.DrawImage(bitmap, new Rectangle(left, top, width, height), new Rectangle(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel);
 			graphics.Dispose();
 			bitmap.Dispose();
-			return bitmap2;
+			return thumbnail;
 		}
 		private void btnOpenSavePath_Click(object sender, EventArgs e)
 		{
@@ -597,36 +584,35 @@ namespace ScanManage
 		/// </summary>
 		private void ImageCaptureDialog_Shown(object sender, EventArgs e)
 		{
-			bool isStart = this.axDoccameraOcx.bStartPlay();
-			this.isStart = isStart;
+			this.isStart = this.axDoccameraOcx.bStartPlay();
 			if (this.isStart)
 			{
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
-				int num4 = 0;
-				int num5 = 0;
-				this.axDoccameraOcx.GetVideo(0, ref num5, ref num, ref num2, ref num4, ref num3);
-				this.m_BrightnessVal.Minimum = num;
-				this.m_BrightnessVal.Maximum = num2;
-				this.m_BrightnessVal.Increment = num3;
-				this.m_BrightnessVal.Value = num5;
-				this.axDoccameraOcx.SetVideo(0, (short)num4, 1);
-				this.axDoccameraOcx.GetVideo(1, ref num5, ref num, ref num2, ref num4, ref num3);
-				this.m_ContrastVal.Minimum = num;
-				this.m_ContrastVal.Maximum = num2;
-				this.m_ContrastVal.Increment = num3;
-				this.m_ContrastVal.Value = num5;
-				this.axDoccameraOcx.SetVideo(1, (short)num4, 1);
-				this.axDoccameraOcx.GetCamreCtl(2, ref num5, ref num, ref num2, ref num4, ref num3);
-				this.m_SaturationVal.Minimum = num;
-				this.m_SaturationVal.Maximum = num2;
+				int min = 0;
+				int max = 0;
+				int step = 0;
+				int defaultValue = 0;
+				int value = 0;
+				this.axDoccameraOcx.GetVideo(0, ref value, ref min, ref max, ref defaultValue, ref step);
+				this.m_BrightnessVal.Minimum = min;
+				this.m_BrightnessVal.Maximum = max;
+				this.m_BrightnessVal.Increment = step;
+				this.m_BrightnessVal.Value = value;
+				this.axDoccameraOcx.SetVideo(0, (short)defaultValue, 1);
+				this.axDoccameraOcx.GetVideo(1, ref value, ref min, ref max, ref defaultValue, ref step);
+				this.m_ContrastVal.Minimum = min;
+				this.m_ContrastVal.Maximum = max;
+				this.m_ContrastVal.Increment = step;
+				this.m_ContrastVal.Value = value;
+				this.axDoccameraOcx.SetVideo(1, (short)defaultValue, 1);
+				this.axDoccameraOcx.GetCamreCtl(2, ref value, ref min, ref max, ref defaultValue, ref step);
+				this.m_SaturationVal.Minimum = min;
+				this.m_SaturationVal.Maximum = max;
 				// Saturation shows the fourth value read, while brightness and contrast show the
 				// first. Setting Value here fires ValueChanged and pushes that value back to the
 				// camera.
-				this.m_SaturationVal.Value = num4;
-				this.m_SaturationVal.Increment = num3;
-				this.axDoccameraOcx.vSetCamreCtl(2, (short)num4, 1);
+				this.m_SaturationVal.Value = defaultValue;
+				this.m_SaturationVal.Increment = step;
+				this.axDoccameraOcx.vSetCamreCtl(2, (short)defaultValue, 1);
 			}
 		}
 		private void ImageCaptureDialog_ResizeEnd(object sender, EventArgs e)
@@ -719,29 +705,29 @@ namespace ScanManage
 		/// </summary>
 		private void btnVideoDefault_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 1;
-			int num5 = 0;
-			int num6 = 0;
-			this.axDoccameraOcx.GetVideo(0, ref num6, ref num, ref num2, ref num5, ref num3);
-			this.m_BrightnessVal.Minimum = num;
-			this.m_BrightnessVal.Maximum = num2;
-			this.m_BrightnessVal.Value = num5;
-			this.m_BrightnessVal.Increment = num3;
-			this.axDoccameraOcx.SetVideo(0, (short)num5, 1);
-			this.axDoccameraOcx.GetVideo(1, ref num6, ref num, ref num2, ref num5, ref num3);
-			this.m_ContrastVal.Minimum = num;
-			this.m_ContrastVal.Maximum = num2;
-			this.m_ContrastVal.Value = num5;
-			this.m_ContrastVal.Increment = num3;
-			this.axDoccameraOcx.SetVideo(1, (short)num5, 1);
-			this.axDoccameraOcx.GetCamreCtl(2, ref num6, ref num, ref num2, ref num5, ref num3);
-			this.m_SaturationVal.Minimum = num;
-			this.m_SaturationVal.Maximum = num2;
-			this.m_SaturationVal.Value = num5;
-			this.m_SaturationVal.Increment = num3;
-			this.axDoccameraOcx.vSetCamreCtl(2, (short)num5, 1);
+			int min = 0;
+			int max = 0;
+			int step = 1;
+			int defaultValue = 0;
+			int value = 0;
+			this.axDoccameraOcx.GetVideo(0, ref value, ref min, ref max, ref defaultValue, ref step);
+			this.m_BrightnessVal.Minimum = min;
+			this.m_BrightnessVal.Maximum = max;
+			this.m_BrightnessVal.Value = defaultValue;
+			this.m_BrightnessVal.Increment = step;
+			this.axDoccameraOcx.SetVideo(0, (short)defaultValue, 1);
+			this.axDoccameraOcx.GetVideo(1, ref value, ref min, ref max, ref defaultValue, ref step);
+			this.m_ContrastVal.Minimum = min;
+			this.m_ContrastVal.Maximum = max;
+			this.m_ContrastVal.Value = defaultValue;
+			this.m_ContrastVal.Increment = step;
+			this.axDoccameraOcx.SetVideo(1, (short)defaultValue, 1);
+			this.axDoccameraOcx.GetCamreCtl(2, ref value, ref min, ref max, ref defaultValue, ref step);
+			this.m_SaturationVal.Minimum = min;
+			this.m_SaturationVal.Maximum = max;
+			this.m_SaturationVal.Value = defaultValue;
+			this.m_SaturationVal.Increment = step;
+			this.axDoccameraOcx.vSetCamreCtl(2, (short)defaultValue, 1);
 		}
 		private void m_BrightnessVal_ValueChanged(object sender, EventArgs e)
 		{
@@ -803,8 +789,7 @@ namespace ScanManage
 				this.rotateAngle -= 90;
 			}
 			this.axDoccameraOcx.bStopPlay();
-			bool isStart = this.axDoccameraOcx.bStartPlayRotate(this.rotateAngle);
-			this.isStart = isStart;
+			this.isStart = this.axDoccameraOcx.bStartPlayRotate(this.rotateAngle);
 			this.axDoccameraOcx.bSetMode(this.SizeFormat);
 		}
 		/// <summary>
@@ -825,8 +810,7 @@ namespace ScanManage
 				this.rotateAngle += 90;
 			}
 			this.axDoccameraOcx.bStopPlay();
-			bool isStart = this.axDoccameraOcx.bStartPlayRotate(this.rotateAngle);
-			this.isStart = isStart;
+			this.isStart = this.axDoccameraOcx.bStartPlayRotate(this.rotateAngle);
 			this.axDoccameraOcx.bSetMode(this.SizeFormat);
 		}
 		/// <summary>
@@ -841,13 +825,12 @@ namespace ScanManage
 				return;
 			}
 			string currentDirectory = Environment.CurrentDirectory;
-			DateTime now = DateTime.Now;
-			string str = now.ToString("yyyyMMdd_HHmmss");
-			string text = currentDirectory + "\\" + str + ".jpg";
-			string text2 = currentDirectory + "\\" + str + ".docx";
-			if (this.axDoccameraOcx.bSaveGray(currentDirectory, str) && this.axDoccameraOcx.bOCRImage(text, 0, 2, text2))
+			string name = DateTime.Now.ToString("yyyyMMdd_HHmmss");
+			string imagePath = currentDirectory + "\\" + name + ".jpg";
+			string docxPath = currentDirectory + "\\" + name + ".docx";
+			if (this.axDoccameraOcx.bSaveGray(currentDirectory, name) && this.axDoccameraOcx.bOCRImage(imagePath, 0, 2, docxPath))
 			{
-				FileHandle.MYShellExecute(text2);
+				FileHandle.MYShellExecute(docxPath);
 			}
 		}
 		private void btnPrint_Click(object sender, EventArgs e)

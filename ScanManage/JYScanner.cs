@@ -591,26 +591,26 @@ namespace ScanManage
         /// </summary>
         private String genNewItemText(String parentNodePath)
         {
-            string[] Directorys = Directory.GetDirectories(parentNodePath);
-            int num = 0;
-            foreach (string str in Directorys)
+            string[] directories = Directory.GetDirectories(parentNodePath);
+            int maxNumber = 0;
+            foreach (string directory in directories)
             {
-                string[] patharray = PathUtils.SplitPath(str);
+                string[] patharray = PathUtils.SplitPath(directory);
                 string path = patharray[1];
                 if (path.Contains(newItemText))
                 {
                     if (!path.Equals(newItemText))
                     {
                         int count;
-                        if (int.TryParse(path.Substring(newItemText.Length), out count) && num < count)
+                        if (int.TryParse(path.Substring(newItemText.Length), out count) && maxNumber < count)
                         {
-                            num = count;
+                            maxNumber = count;
                         }
                     }
                 }
             }
-            num++;
-            return newItemText + num;
+            maxNumber++;
+            return newItemText + maxNumber;
         }
 
         private void openFolder_Click(object sender, EventArgs e)

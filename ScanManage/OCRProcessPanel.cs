@@ -300,12 +300,12 @@ namespace ScanManage
             int y = point.Y;
             int picY = p.Y;
             int oldZoomValue = this.zoomValue;
-            int s = e.Delta;
+            int delta = e.Delta;
             decimal step = 0;   // 缩放比值
 
             // Each notch changes zoom by a rounded tenth of its value: 100 goes to 110 up or 90
             // down. decimal rounding is to even, so 25 steps by 2 to 27.
-            if (s > 0)
+            if (delta > 0)
             {
                 step = Math.Round(new decimal(zoomValue) / (decimal)(10));
                 zoomValue = zoomValue + Convert.ToInt32(step);
@@ -314,7 +314,7 @@ namespace ScanManage
                     zoomValue = 200;
                 }
             }
-            else if (s < 0)
+            else if (delta < 0)
             {
                 step = Math.Round(new decimal(zoomValue) / (decimal)(10));
                 zoomValue = zoomValue - Convert.ToInt32(step);

@@ -120,16 +120,16 @@ namespace ScanManage
         {
             int readnum;
             byte[] data = new byte[1024];
-            string s = "";
+            string reply = "";
             // A reply may arrive in pieces and over several lines ("250-..."); its last line has a
             // space or nothing after the code.
             do
             {
                 readnum = stream.Read(data, 0, data.Length);
-                s += Encoding.Default.GetString(data, 0, readnum);
-            } while (readnum > 0 && !System.Text.RegularExpressions.Regex.IsMatch(s, "(^|\n)[0-9]{3}( [^\n]*)?\r?\n$"));
-            Console.WriteLine(s);
-            return s.StartsWith(strCode);
+                reply += Encoding.Default.GetString(data, 0, readnum);
+            } while (readnum > 0 && !System.Text.RegularExpressions.Regex.IsMatch(reply, "(^|\n)[0-9]{3}( [^\n]*)?\r?\n$"));
+            Console.WriteLine(reply);
+            return reply.StartsWith(strCode);
         }
 
         private void SendCommand(Stream stream, string strCmd)

@@ -76,21 +76,21 @@ namespace ScanManage.Utils
         /// </summary>
         public static string GetPathSuffixIndex(string fullPath, string pre)
         {
-            int num = 0;
+            int maxIndex = 0;
             if (Directory.Exists(fullPath))
             {
                 foreach (FileInfo fileInfo in new DirectoryInfo(fullPath).GetFiles())
                 {
                     string name = Path.GetFileNameWithoutExtension(fileInfo.Name);
                     int value;
-                    if (name.StartsWith(pre) && int.TryParse(name.Substring(pre.Length), out value) && value > num)
+                    if (name.StartsWith(pre) && int.TryParse(name.Substring(pre.Length), out value) && value > maxIndex)
                     {
-                        num = value;
+                        maxIndex = value;
                     }
                 }
             }
-            num++;
-            return num.ToString().PadLeft(4, '0');
+            maxIndex++;
+            return maxIndex.ToString().PadLeft(4, '0');
         }
 
         /// <summary>
