@@ -16,6 +16,7 @@ import warnings
 warnings.simplefilter("ignore", DeprecationWarning)
 
 PORT, USER, PASSWORD, MAILDIR = int(sys.argv[1]), sys.argv[2], sys.argv[3], sys.argv[4]
+os.makedirs(MAILDIR, exist_ok=True)
 TLS = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
 TLS.load_cert_chain(sys.argv[5], sys.argv[6])
 # Mono's SmtpClient offers TLS 1.0 alone for STARTTLS, so the stand-in takes it too.
