@@ -154,8 +154,24 @@ namespace ScanManage.Tests
                 }
                 else
                 {
-                    ((ComboBox)Field(dialog, "fileNameComboBox")).Text = paths[0];
-                    ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                    // Mono's dialog hangs when Open is pressed while its thumbnail thread holds its
+                    // lock and waits on this thread: press it while holding that lock, else later.
+                    object thumbnails = Field(Field(dialog, "mwfFileView"), "thumbCreator");
+                    object busy = thumbnails == null ? new object() : Field(thumbnails, "lockobject");
+                    if (!Monitor.TryEnter(busy))
+                    {
+                        host.BeginInvoke(new Action(() => Choose(paths)(f)));
+                        return;
+                    }
+                    try
+                    {
+                        ((ComboBox)Field(dialog, "fileNameComboBox")).Text = paths[0];
+                        ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                    }
+                    finally
+                    {
+                        Monitor.Exit(busy);
+                    }
                     return;
                 }
                 f.DialogResult = DialogResult.OK;
